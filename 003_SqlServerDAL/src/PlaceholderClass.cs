@@ -1,0 +1,6 @@
+namespace SqlServerDAL
+{
+    public class PlaceholderClass
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace garsavan.WinBLL
+{
+    public class OfDetileCardInfoManager
+    {
+    }
+}
