@@ -2,7 +2,7 @@ namespace ServerBLL
 {
     using System.Collections.Generic;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// Stateless facade for recharge records keyed by a long ID. Each call forwards unchanged to
@@ -15,7 +15,7 @@ namespace ServerBLL
         ///增加数据
         ///</summary>
         /// <param name="garsaVan">数据实体</param>
-        public static int AddGarsaVan(EntityGarsaVan garsaVan)
+        public static int AddGarsaVan(EntGarsaVan garsaVan)
         {
             // Returns the data layer's integer result unchanged.
             return GarsaVanService.AddGarsaVan(garsaVan);
@@ -25,7 +25,7 @@ namespace ServerBLL
         ///删除数据
         ///</summary>
         /// <param name="garsaVan">数据实体</param>
-        public static void DeleteGarsaVan(EntityGarsaVan garsaVan)
+        public static void DeleteGarsaVan(EntGarsaVan garsaVan)
         {
             GarsaVanService.DeleteGarsaVan(garsaVan);
         }
@@ -44,7 +44,7 @@ namespace ServerBLL
         ///修改数据
         ///</summary>
         /// <param name="garsaVan">数据实体</param>
-        public static void ModifyGarsaVan(EntityGarsaVan garsaVan)
+        public static void ModifyGarsaVan(EntGarsaVan garsaVan)
         {
             GarsaVanService.ModifyGarsaVan(garsaVan);
         }
@@ -53,7 +53,7 @@ namespace ServerBLL
         ///获取所有信息
         ///</summary>
         /// <returns>数据实体集合</returns>
-        public static IList<EntityGarsaVan> GetAllYbCzes()
+        public static IList<EntGarsaVan> GetAllYbCzes()
         {
             return GarsaVanService.GetAllYbCzes();
         }
@@ -63,7 +63,7 @@ namespace ServerBLL
         ///</summary>
         /// <param name="id">数据id</param>
         /// <returns>数据实体</returns>
-        public static EntityGarsaVan GetGarsaVanById(long id)
+        public static EntGarsaVan GetGarsaVanById(long id)
         {
             // The result for an unknown ID comes straight from the service.
             return GarsaVanService.GetGarsaVanById(id);

@@ -2,7 +2,7 @@ namespace ServerBLL
 {
     using System.Collections.Generic;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// Stateless facade for top-up records keyed by a long ID. Each call forwards unchanged to
@@ -15,7 +15,7 @@ namespace ServerBLL
         ///增加数据
         ///</summary>
         /// <param name="ybAddMoney">数据实体</param>
-        public static int AddYbAddMoney(EntityYbAddMoney ybAddMoney)
+        public static int AddYbAddMoney(EntYbAddMoney ybAddMoney)
         {
             // Returns the data layer's integer result unchanged.
             return YbAddMoneyService.AddYbAddMoney(ybAddMoney);
@@ -25,7 +25,7 @@ namespace ServerBLL
         ///删除数据
         ///</summary>
         /// <param name="ybAddMoney">数据实体</param>
-        public static void DeleteYbAddMoney(EntityYbAddMoney ybAddMoney)
+        public static void DeleteYbAddMoney(EntYbAddMoney ybAddMoney)
         {
             YbAddMoneyService.DeleteYbAddMoney(ybAddMoney);
         }
@@ -44,7 +44,7 @@ namespace ServerBLL
         ///修改数据
         ///</summary>
         /// <param name="ybAddMoney">数据实体</param>
-        public static void ModifyYbAddMoney(EntityYbAddMoney ybAddMoney)
+        public static void ModifyYbAddMoney(EntYbAddMoney ybAddMoney)
         {
             YbAddMoneyService.ModifyYbAddMoney(ybAddMoney);
         }
@@ -53,7 +53,7 @@ namespace ServerBLL
         ///获取所有信息
         ///</summary>
         /// <returns>数据实体集合</returns>
-        public static IList<EntityYbAddMoney> GetAllYbAddMoneys()
+        public static IList<EntYbAddMoney> GetAllYbAddMoneys()
         {
             return YbAddMoneyService.GetAllYbAddMoneys();
         }
@@ -63,7 +63,7 @@ namespace ServerBLL
         ///</summary>
         /// <param name="id">数据id</param>
         /// <returns>数据实体</returns>
-        public static EntityYbAddMoney GetYbAddMoneyById(long id)
+        public static EntYbAddMoney GetYbAddMoneyById(long id)
         {
             // Returns whatever the service returns for an unknown ID; nothing is checked here.
             return YbAddMoneyService.GetYbAddMoneyById(id);

@@ -2,7 +2,7 @@ namespace ServerBLL
 {
     using System.Collections.Generic;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// Stateless facade for agents keyed by a long ID. Every call forwards unchanged to
@@ -15,7 +15,7 @@ namespace ServerBLL
         ///增加数据
         ///</summary>
         /// <param name="ybAgent">数据实体</param>
-        public static int AddYbAgent(EntityYbAgent ybAgent)
+        public static int AddYbAgent(EntYbAgent ybAgent)
         {
             // Returns the data layer's integer result unchanged.
             return YbAgentService.AddYbAgent(ybAgent);
@@ -25,7 +25,7 @@ namespace ServerBLL
         ///删除数据
         ///</summary>
         /// <param name="ybAgent">数据实体</param>
-        public static void DeleteYbAgent(EntityYbAgent ybAgent)
+        public static void DeleteYbAgent(EntYbAgent ybAgent)
         {
             YbAgentService.DeleteYbAgent(ybAgent);
         }
@@ -44,7 +44,7 @@ namespace ServerBLL
         ///修改数据
         ///</summary>
         /// <param name="ybAgent">数据实体</param>
-        public static void ModifyYbAgent(EntityYbAgent ybAgent)
+        public static void ModifyYbAgent(EntYbAgent ybAgent)
         {
             YbAgentService.ModifyYbAgent(ybAgent);
         }
@@ -53,7 +53,7 @@ namespace ServerBLL
         ///获取所有信息
         ///</summary>
         /// <returns>数据实体集合</returns>
-        public static IList<EntityYbAgent> GetAllYbAgents()
+        public static IList<EntYbAgent> GetAllYbAgents()
         {
             return YbAgentService.GetAllYbAgents();
         }
@@ -63,7 +63,7 @@ namespace ServerBLL
         ///</summary>
         /// <param name="id">数据id</param>
         /// <returns>数据实体</returns>
-        public static EntityYbAgent GetYbAgentById(long id)
+        public static EntYbAgent GetYbAgentById(long id)
         {
             // The result for an unknown ID comes straight from the service.
             return YbAgentService.GetYbAgentById(id);

@@ -2,7 +2,7 @@ namespace ServerBLL
 {
     using System.Collections.Generic;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// Stateless facade for login log entries keyed by a long ID. Every call forwards unchanged to
@@ -15,7 +15,7 @@ namespace ServerBLL
         ///增加数据
         ///</summary>
         /// <param name="ybLoginLog">数据实体</param>
-        public static int AddYbLoginLog(EntityYbLoginLog ybLoginLog)
+        public static int AddYbLoginLog(EntYbLoginLog ybLoginLog)
         {
             // Returns the data layer's integer result unchanged.
             return YbLoginLogService.AddYbLoginLog(ybLoginLog);
@@ -25,7 +25,7 @@ namespace ServerBLL
         ///删除数据
         ///</summary>
         /// <param name="ybLoginLog">数据实体</param>
-        public static void DeleteYbLoginLog(EntityYbLoginLog ybLoginLog)
+        public static void DeleteYbLoginLog(EntYbLoginLog ybLoginLog)
         {
             YbLoginLogService.DeleteYbLoginLog(ybLoginLog);
         }
@@ -44,7 +44,7 @@ namespace ServerBLL
         ///修改数据
         ///</summary>
         /// <param name="ybLoginLog">数据实体</param>
-        public static void ModifyYbLoginLog(EntityYbLoginLog ybLoginLog)
+        public static void ModifyYbLoginLog(EntYbLoginLog ybLoginLog)
         {
             YbLoginLogService.ModifyYbLoginLog(ybLoginLog);
         }
@@ -53,7 +53,7 @@ namespace ServerBLL
         ///获取所有信息
         ///</summary>
         /// <returns>数据实体集合</returns>
-        public static IList<EntityYbLoginLog> GetAllYbLoginLogs()
+        public static IList<EntYbLoginLog> GetAllYbLoginLogs()
         {
             return YbLoginLogService.GetAllYbLoginLogs();
         }
@@ -63,7 +63,7 @@ namespace ServerBLL
         ///</summary>
         /// <param name="id">数据id</param>
         /// <returns>数据实体</returns>
-        public static EntityYbLoginLog GetYbLoginLogById(long id)
+        public static EntYbLoginLog GetYbLoginLogById(long id)
         {
             // Returns whatever the service returns for an unknown ID; nothing is checked here.
             return YbLoginLogService.GetYbLoginLogById(id);

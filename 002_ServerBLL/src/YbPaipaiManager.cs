@@ -2,7 +2,7 @@ namespace ServerBLL
 {
     using System.Collections.Generic;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// Stateless facade for linked Paipai accounts keyed by user name. Each call forwards unchanged
@@ -15,7 +15,7 @@ namespace ServerBLL
         ///增加数据
         ///</summary>
         /// <param name="ybPaipai">数据实体</param>
-        public static int AddYbPaipai(EntityYbPaipai ybPaipai)
+        public static int AddYbPaipai(EntYbPaipai ybPaipai)
         {
             // Returns the data layer's integer result unchanged.
             return YbPaipaiService.AddYbPaipai(ybPaipai);
@@ -25,7 +25,7 @@ namespace ServerBLL
         ///删除数据
         ///</summary>
         /// <param name="ybPaipai">数据实体</param>
-        public static void DeleteYbPaipai(EntityYbPaipai ybPaipai)
+        public static void DeleteYbPaipai(EntYbPaipai ybPaipai)
         {
             YbPaipaiService.DeleteYbPaipai(ybPaipai);
         }
@@ -44,7 +44,7 @@ namespace ServerBLL
         ///修改数据
         ///</summary>
         /// <param name="ybPaipai">数据实体</param>
-        public static void ModifyYbPaipai(EntityYbPaipai ybPaipai)
+        public static void ModifyYbPaipai(EntYbPaipai ybPaipai)
         {
             YbPaipaiService.ModifyYbPaipai(ybPaipai);
         }
@@ -53,7 +53,7 @@ namespace ServerBLL
         ///获取所有信息
         ///</summary>
         /// <returns>数据实体集合</returns>
-        public static IList<EntityYbPaipai> GetAllYbPaipais()
+        public static IList<EntYbPaipai> GetAllYbPaipais()
         {
             return YbPaipaiService.GetAllYbPaipais();
         }
@@ -63,7 +63,7 @@ namespace ServerBLL
         ///</summary>
         /// <param name="userName">数据id</param>
         /// <returns>数据实体</returns>
-        public static EntityYbPaipai GetYbPaipaiByUserName(string userName)
+        public static EntYbPaipai GetYbPaipaiByUserName(string userName)
         {
             // The lookup result, including any missing record, comes straight from the service.
             return YbPaipaiService.GetYbPaipaiByUserName(userName);

@@ -2,7 +2,7 @@ namespace ServerBLL
 {
     using System.Collections.Generic;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// Stateless facade for linked Taobao accounts. Every call forwards unchanged to
@@ -15,7 +15,7 @@ namespace ServerBLL
         ///增加数据
         ///</summary>
         /// <param name="ybTaobao">数据实体</param>
-        public static int AddYbTaobao(EntityYbTaobao ybTaobao)
+        public static int AddYbTaobao(EntYbTaobao ybTaobao)
         {
             // Returns the data layer's integer result unchanged.
             return YbTaobaoService.AddYbTaobao(ybTaobao);
@@ -25,7 +25,7 @@ namespace ServerBLL
         ///删除数据
         ///</summary>
         /// <param name="ybTaobao">数据实体</param>
-        public static void DeleteYbTaobao(EntityYbTaobao ybTaobao)
+        public static void DeleteYbTaobao(EntYbTaobao ybTaobao)
         {
             YbTaobaoService.DeleteYbTaobao(ybTaobao);
         }
@@ -44,7 +44,7 @@ namespace ServerBLL
         ///修改数据
         ///</summary>
         /// <param name="ybTaobao">数据实体</param>
-        public static void ModifyYbTaobao(EntityYbTaobao ybTaobao)
+        public static void ModifyYbTaobao(EntYbTaobao ybTaobao)
         {
             YbTaobaoService.ModifyYbTaobao(ybTaobao);
         }
@@ -53,7 +53,7 @@ namespace ServerBLL
         ///获取所有信息
         ///</summary>
         /// <returns>数据实体集合</returns>
-        public static IList<EntityYbTaobao> GetAllYbTaobaos()
+        public static IList<EntYbTaobao> GetAllYbTaobaos()
         {
             return YbTaobaoService.GetAllYbTaobaos();
         }
@@ -63,7 +63,7 @@ namespace ServerBLL
         ///</summary>
         /// <param name="userName">数据id</param>
         /// <returns>数据实体</returns>
-        public static EntityYbTaobao GetYbTaobaoByUserName(string userName)
+        public static EntYbTaobao GetYbTaobaoByUserName(string userName)
         {
             // The lookup result, including any missing record, comes straight from the service.
             return YbTaobaoService.GetYbTaobaoByUserName(userName);

@@ -4,7 +4,7 @@ namespace ServerBLL
     using System.Collections.Generic;
     using System.Text;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// User operations. UserLogin also reads and writes the saved desktop login settings.
@@ -24,11 +24,11 @@ namespace ServerBLL
             #region 声明
             // Starts as failure, so every path that finds no user returns 1.
             int flag=1;
-            EntityYbUser yu = new Entity.EntityYbUser();
+            EntityYbUser yu = new EntityYbUser();
             yu.UserName = username;
             // The entered password passes through StringSecurity.GetString before it is sent to
             // the data layer.
-            yu.Password = Utility.StringSecurity.GetString(password);
+            yu.Password = garsavan.Utility.StringSecurity.GetString(password);
             EntUserconfig userconf = WinBLL.XmlOpera.UserConfig.GetUserConfig();
             // A missing settings file is treated as empty settings, so the check below sees no
             // saved credentials.

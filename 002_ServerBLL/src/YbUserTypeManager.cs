@@ -2,7 +2,7 @@ namespace ServerBLL
 {
     using System.Collections.Generic;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// Stateless facade for user types. Every call goes straight to YbUserTypeService with no
@@ -15,7 +15,7 @@ namespace ServerBLL
         ///增加数据
         ///</summary>
         /// <param name="ybUserType">数据实体</param>
-        public static int AddYbUserType(EntityYbUserType ybUserType)
+        public static int AddYbUserType(EntYbUserType ybUserType)
         {
             // Returns the data layer's integer result unchanged.
             return YbUserTypeService.AddYbUserType(ybUserType);
@@ -25,7 +25,7 @@ namespace ServerBLL
         ///删除数据
         ///</summary>
         /// <param name="ybUserType">数据实体</param>
-        public static void DeleteYbUserType(EntityYbUserType ybUserType)
+        public static void DeleteYbUserType(EntYbUserType ybUserType)
         {
             YbUserTypeService.DeleteYbUserType(ybUserType);
         }
@@ -44,7 +44,7 @@ namespace ServerBLL
         ///修改数据
         ///</summary>
         /// <param name="ybUserType">数据实体</param>
-        public static void ModifyYbUserType(EntityYbUserType ybUserType)
+        public static void ModifyYbUserType(EntYbUserType ybUserType)
         {
             YbUserTypeService.ModifyYbUserType(ybUserType);
         }
@@ -53,7 +53,7 @@ namespace ServerBLL
         ///获取所有信息
         ///</summary>
         /// <returns>数据实体集合</returns>
-        public static IList<EntityYbUserType> GetAllYbUserTypes()
+        public static IList<EntYbUserType> GetAllYbUserTypes()
         {
             return YbUserTypeService.GetAllYbUserTypes();
         }
@@ -63,7 +63,7 @@ namespace ServerBLL
         ///</summary>
         /// <param name="typeID">数据id</param>
         /// <returns>数据实体</returns>
-        public static EntityYbUserType GetYbUserTypeByTypeID(int typeID)
+        public static EntYbUserType GetYbUserTypeByTypeID(int typeID)
         {
             // Returns whatever the service returns for an unknown ID; nothing is checked here.
             return YbUserTypeService.GetYbUserTypeByTypeID(typeID);

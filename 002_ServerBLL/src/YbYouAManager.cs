@@ -2,7 +2,7 @@ namespace ServerBLL
 {
     using System.Collections.Generic;
     using SqlServerDAL;
-    using Entity;
+    using garsavan.Entity;
     
     /// <summary>
     /// Stateless facade for YbYouA records. Each call forwards its argument unchanged to
@@ -15,7 +15,7 @@ namespace ServerBLL
         ///增加数据
         ///</summary>
         /// <param name="ybYouA">数据实体</param>
-        public static int AddYbYouA(EntityYbYouA ybYouA)
+        public static int AddYbYouA(EntYbYouA ybYouA)
         {
             // Returns the data layer's integer result unchanged.
             return YbYouAService.AddYbYouA(ybYouA);
@@ -25,7 +25,7 @@ namespace ServerBLL
         ///删除数据
         ///</summary>
         /// <param name="ybYouA">数据实体</param>
-        public static void DeleteYbYouA(EntityYbYouA ybYouA)
+        public static void DeleteYbYouA(EntYbYouA ybYouA)
         {
             YbYouAService.DeleteYbYouA(ybYouA);
         }
@@ -44,7 +44,7 @@ namespace ServerBLL
         ///修改数据
         ///</summary>
         /// <param name="ybYouA">数据实体</param>
-        public static void ModifyYbYouA(EntityYbYouA ybYouA)
+        public static void ModifyYbYouA(EntYbYouA ybYouA)
         {
             YbYouAService.ModifyYbYouA(ybYouA);
         }
@@ -53,7 +53,7 @@ namespace ServerBLL
         ///获取所有信息
         ///</summary>
         /// <returns>数据实体集合</returns>
-        public static IList<EntityYbYouA> GetAllYbYouAs()
+        public static IList<EntYbYouA> GetAllYbYouAs()
         {
             return YbYouAService.GetAllYbYouAs();
         }
@@ -63,7 +63,7 @@ namespace ServerBLL
         ///</summary>
         /// <param name="userName">数据id</param>
         /// <returns>数据实体</returns>
-        public static EntityYbYouA GetYbYouAByUserName(string userName)
+        public static EntYbYouA GetYbYouAByUserName(string userName)
         {
             // The lookup result, including any missing record, comes straight from the service.
             return YbYouAService.GetYbYouAByUserName(userName);

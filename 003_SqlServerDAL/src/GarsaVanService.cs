@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -17,7 +17,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// æ·»å  GarsaVan  
 		/// </summary>
-		public static int AddGarsaVan(EntityGarsaVan garsaVan)
+		public static int AddGarsaVan(EntGarsaVan garsaVan)
 		{
 			string safeSql = "INSERT GarsaVan (Mobile, Money, CzDate, RealDate, CradType, CradNum, CradPassword, ComNum, UserName, Status, BuyMoney, TelType)" +
 										"VALUES (@Mobile, @Money, @CzDate, @RealDate, @CradType, @CradNum, @CradPassword, @ComNum, @UserName, @Status, @BuyMoney, @TelType)";	
@@ -55,7 +55,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 删除 GarsaVan  
 		/// </summary>
-		public static void DeleteGarsaVan(EntityGarsaVan garsaVan)
+		public static void DeleteGarsaVan(EntGarsaVan garsaVan)
 		{
 			// Only the entity's Id is used; every other field of the passed object is ignored.
 			DeleteGarsaVanById(garsaVan.Id);
@@ -83,7 +83,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 更新 GarsaVan  
 		/// </summary>
-		public static void ModifyGarsaVan(EntityGarsaVan garsaVan)
+		public static void ModifyGarsaVan(EntGarsaVan garsaVan)
 		{
 			// Every column is overwritten from the entity, so a field left unset on it replaces
 			// the stored value.
@@ -118,7 +118,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 获得全部 GarsaVan  
 		/// </summary>
-		public static IList<EntityGarsaVan> GetAllYbCzes()
+		public static IList<EntGarsaVan> GetAllYbCzes()
 		{
 			// All rows are loaded into memory in one call, including card numbers and card
 			// passwords.
@@ -131,7 +131,7 @@ namespace SqlServerDAL
 		/// <summary>
 	/// 根据 Id 查找 GarsaVan 
 	/// </summary>
-		public static EntityGarsaVan GetGarsaVanById(long id)
+		public static EntGarsaVan GetGarsaVanById(long id)
 		{
 			// Returns the first matching row only, or null when the Id is not found.
 			string safeSql = "SELECT * FROM GarsaVan WHERE Id = @Id";
@@ -147,7 +147,7 @@ namespace SqlServerDAL
 				if (dataTable.Rows.Count == 0)
 					return null;
 				DataRow row = dataTable.Rows[0];
-				EntityGarsaVan entity = new EntityGarsaVan();
+				EntGarsaVan entity = new EntGarsaVan();
 				entity.LoadDataRow(row);
 				return entity;
 			}
@@ -162,14 +162,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Runs SQL with no parameters, so the text passed in must be complete on its own.
 		/// </summary>
-		private static IList<EntityGarsaVan> GetYbCzesBySql(string safeSql)
+		private static IList<EntGarsaVan> GetYbCzesBySql(string safeSql)
 		{
-			List<EntityGarsaVan> list = new List<EntityGarsaVan>();
+			List<EntGarsaVan> list = new List<EntGarsaVan>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(safeSql);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityGarsaVan entity = new EntityGarsaVan();
+					EntGarsaVan entity = new EntGarsaVan();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}
@@ -185,14 +185,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Overload for queries that take parameters; an empty list is returned when no rows match.
 		/// </summary>
-		private static IList<EntityGarsaVan> GetYbCzesBySql(string sql, params SqlParameter[] values)
+		private static IList<EntGarsaVan> GetYbCzesBySql(string sql, params SqlParameter[] values)
 		{
-			List<EntityGarsaVan> list = new List<EntityGarsaVan>();
+			List<EntGarsaVan> list = new List<EntGarsaVan>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(sql, values);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityGarsaVan entity = new EntityGarsaVan();
+					EntGarsaVan entity = new EntGarsaVan();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -17,7 +17,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// æ·»å  YbAddMoney  
 		/// </summary>
-		public static int AddYbAddMoney(EntityYbAddMoney ybAddMoney)
+		public static int AddYbAddMoney(EntYbAddMoney ybAddMoney)
 		{
 			string safeSql = "INSERT YbAddMoney (CardPassword, UserName, AddUser, Money, AddDate)" +
 										"VALUES (@CardPassword, @UserName, @AddUser, @Money, @AddDate)";	
@@ -47,7 +47,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 删除 YbAddMoney  
 		/// </summary>
-		public static void DeleteYbAddMoney(EntityYbAddMoney ybAddMoney)
+		public static void DeleteYbAddMoney(EntYbAddMoney ybAddMoney)
 		{
 			// Deletion goes by Id alone; the other fields of the entity are not checked.
 			DeleteYbAddMoneyById(ybAddMoney.Id);
@@ -75,7 +75,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 更新 YbAddMoney  
 		/// </summary>
-		public static void ModifyYbAddMoney(EntityYbAddMoney ybAddMoney)
+		public static void ModifyYbAddMoney(EntYbAddMoney ybAddMoney)
 		{
 			// All five columns are written from the entity, so unset fields overwrite stored
 			// values.
@@ -102,7 +102,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 获得全部 YbAddMoney  
 		/// </summary>
-		public static IList<EntityYbAddMoney> GetAllYbAddMoneys()
+		public static IList<EntYbAddMoney> GetAllYbAddMoneys()
 		{
 			// Every balance addition is read in one query with no paging or filter.
 			string safeSql= "SELECT * FROM YbAddMoney";
@@ -114,7 +114,7 @@ namespace SqlServerDAL
 		/// <summary>
 	/// 根据 Id 查找 YbAddMoney 
 	/// </summary>
-		public static EntityYbAddMoney GetYbAddMoneyById(long id)
+		public static EntYbAddMoney GetYbAddMoneyById(long id)
 		{
 			// At most one entity is built; null means no row has this Id.
 			string safeSql = "SELECT * FROM YbAddMoney WHERE Id = @Id";
@@ -128,7 +128,7 @@ namespace SqlServerDAL
 				if (dataTable.Rows.Count == 0)
 					return null;
 				DataRow row = dataTable.Rows[0];
-				EntityYbAddMoney entity = new EntityYbAddMoney();
+				EntYbAddMoney entity = new EntYbAddMoney();
 				entity.LoadDataRow(row);
 				return entity;
 			}
@@ -143,14 +143,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Used for fixed SQL text with no parameters.
 		/// </summary>
-		private static IList<EntityYbAddMoney> GetYbAddMoneysBySql(string safeSql)
+		private static IList<EntYbAddMoney> GetYbAddMoneysBySql(string safeSql)
 		{
-			List<EntityYbAddMoney> list = new List<EntityYbAddMoney>();
+			List<EntYbAddMoney> list = new List<EntYbAddMoney>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(safeSql);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityYbAddMoney entity = new EntityYbAddMoney();
+					EntYbAddMoney entity = new EntYbAddMoney();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}
@@ -166,14 +166,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Parameterised variant; gives an empty list, not null, when nothing matches.
 		/// </summary>
-		private static IList<EntityYbAddMoney> GetYbAddMoneysBySql(string sql, params SqlParameter[] values)
+		private static IList<EntYbAddMoney> GetYbAddMoneysBySql(string sql, params SqlParameter[] values)
 		{
-			List<EntityYbAddMoney> list = new List<EntityYbAddMoney>();
+			List<EntYbAddMoney> list = new List<EntYbAddMoney>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(sql, values);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityYbAddMoney entity = new EntityYbAddMoney();
+					EntYbAddMoney entity = new EntYbAddMoney();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}

@@ -3,8 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Collections.Generic;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -20,7 +20,7 @@ namespace SqlServerDAL
        /// <summary>
         ///添加一条数据
         /// </summary>
-        public static int AddYbAgent(EntityYbAgent ybAgent)
+        public static int AddYbAgent(EntYbAgent ybAgent)
         {
             string strSql = @"INSERT YbAgent (AddUser, UserName, UserTypeID, Money, AddDate)VALUES (@AddUser, @UserName, @UserTypeID, @Money, @AddDate)";
 
@@ -33,7 +33,7 @@ namespace SqlServerDAL
 			{
 
 				SqlParameter[] values = new SqlParameter[]{
-                    DBHelper.CreateParameter("@UserTypeID", ybAgent.UserType.TypeID) ,
+                    DBHelper.CreateParameter("@UserTypeID", ybAgent.UserTypeID) ,
                     DBHelper.CreateParameter("@AddUser", ybAgent.AddUser) ,
                     DBHelper.CreateParameter("@UserName", ybAgent.UserName) ,
                     DBHelper.CreateParameter("@Money", ybAgent.Money) ,
@@ -54,7 +54,7 @@ namespace SqlServerDAL
         /// <summary>
         ///删除一条数据
         /// </summary>
-        public static void DeleteYbAgent(EntityYbAgent ybAgent)
+        public static void DeleteYbAgent(EntYbAgent ybAgent)
         {
 			 DeleteYbAgentById(ybAgent.Id);
         }
@@ -83,7 +83,7 @@ namespace SqlServerDAL
         /// <summary>
         ///修改一条数据
         /// </summary>
-        public static void ModifyYbAgent(EntityYbAgent ybAgent)
+        public static void ModifyYbAgent(EntYbAgent ybAgent)
         {
             string strSql = @"UPDATE YbAgent SET UserTypeID = @UserTypeID, AddUser = @AddUser, UserName = @UserName, Money = @Money, AddDate = @AddDate WHERE Id = @Id";
 
@@ -92,7 +92,7 @@ namespace SqlServerDAL
 
 				SqlParameter[] values = new SqlParameter[]{
                     DBHelper.CreateParameter("@Id", ybAgent.Id) ,
-                    DBHelper.CreateParameter("@UserTypeID", ybAgent.UserType.TypeID) ,
+                    DBHelper.CreateParameter("@UserTypeID", ybAgent.UserTypeID) ,
                     DBHelper.CreateParameter("@AddUser", ybAgent.AddUser) ,
                     DBHelper.CreateParameter("@UserName", ybAgent.UserName) ,
                     DBHelper.CreateParameter("@Money", ybAgent.Money) ,
@@ -117,7 +117,7 @@ namespace SqlServerDAL
         /// <summary>
         ///获取所有数据
         /// </summary>
-        public static IList<EntityYbAgent> GetAllYbAgents()
+        public static IList<EntYbAgent> GetAllYbAgents()
         {
 
             string strSql = "SELECT * FROM YbAgent";
@@ -127,7 +127,7 @@ namespace SqlServerDAL
         /// <summary>
         ///根据ID读取特定数据
         /// </summary>
-        public static EntityYbAgent GetYbAgentById(long id )
+        public static EntYbAgent GetYbAgentById(long id )
         {
 
             string strSql = @"SELECT * FROM YbAgent WHERE Id = @Id";
@@ -143,7 +143,7 @@ namespace SqlServerDAL
 				if (result.Rows.Count == 0) return null;
 				DataRow dr = result.Rows[0];
 
-				EntityYbAgent t = new EntityYbAgent();
+				EntYbAgent t = new EntYbAgent();
 				t.LoadDataRow(dr);
 				return t;
 
@@ -156,9 +156,9 @@ namespace SqlServerDAL
         }
 
 		//經過安全處理
-		static IList<EntityYbAgent> GetYbAgentsBySql(string safeSql)
+		static IList<EntYbAgent> GetYbAgentsBySql(string safeSql)
         {
-			List<EntityYbAgent> list = new List<EntityYbAgent>();
+			List<EntYbAgent> list = new List<EntYbAgent>();
 
             try
             {
@@ -166,7 +166,7 @@ namespace SqlServerDAL
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    EntityYbAgent t = new EntityYbAgent();
+                    EntYbAgent t = new EntYbAgent();
                     t.LoadDataRow(dr);//加载数据
 					list.Add(t);
                 }
@@ -180,9 +180,9 @@ namespace SqlServerDAL
         }
 
         //多个参数
-        static IList<EntityYbAgent> GetYbAgentsBySql(string sql, params SqlParameter[] values)
+        static IList<EntYbAgent> GetYbAgentsBySql(string sql, params SqlParameter[] values)
         {
-            List<EntityYbAgent> list = new List<EntityYbAgent>();
+            List<EntYbAgent> list = new List<EntYbAgent>();
 
             try
             {
@@ -190,7 +190,7 @@ namespace SqlServerDAL
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    EntityYbAgent t = new EntityYbAgent();
+                    EntYbAgent t = new EntYbAgent();
                     t.LoadDataRow(dr);//加载数据
 					list.Add(t);
                 }

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -17,7 +17,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// æ·»å  YbLoginLog  
 		/// </summary>
-		public static int AddYbLoginLog(EntityYbLoginLog ybLoginLog)
+		public static int AddYbLoginLog(EntYbLoginLog ybLoginLog)
 		{
 			string safeSql = "INSERT YbLoginLog (IPAddress, City, LoginDate)" +
 										"VALUES (@IPAddress, @City, @LoginDate)";	
@@ -43,7 +43,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 删除 YbLoginLog  
 		/// </summary>
-		public static void DeleteYbLoginLog(EntityYbLoginLog ybLoginLog)
+		public static void DeleteYbLoginLog(EntYbLoginLog ybLoginLog)
 		{
 			// Only the Id of the passed log entry decides which row is deleted.
 			DeleteYbLoginLogById(ybLoginLog.Id);
@@ -71,7 +71,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 更新 YbLoginLog  
 		/// </summary>
-		public static void ModifyYbLoginLog(EntityYbLoginLog ybLoginLog)
+		public static void ModifyYbLoginLog(EntYbLoginLog ybLoginLog)
 		{
 			// Address, city and date are all replaced from the entity, including any left unset.
 			string safeSql = "UPDATE YbLoginLog SET IPAddress = @IPAddress, City = @City, LoginDate = @LoginDate WHERE Id = @Id";
@@ -95,7 +95,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 获得全部 YbLoginLog  
 		/// </summary>
-		public static IList<EntityYbLoginLog> GetAllYbLoginLogs()
+		public static IList<EntYbLoginLog> GetAllYbLoginLogs()
 		{
 			// Reads the entire login history in one query, which grows with every login.
 			string safeSql= "SELECT * FROM YbLoginLog";
@@ -107,7 +107,7 @@ namespace SqlServerDAL
 		/// <summary>
 	/// 根据 Id 查找 YbLoginLog 
 	/// </summary>
-		public static EntityYbLoginLog GetYbLoginLogById(long id)
+		public static EntYbLoginLog GetYbLoginLogById(long id)
 		{
 			// Gives one entry, or null when the Id is unknown.
 			string safeSql = "SELECT * FROM YbLoginLog WHERE Id = @Id";
@@ -121,7 +121,7 @@ namespace SqlServerDAL
 				if (dataTable.Rows.Count == 0)
 					return null;
 				DataRow row = dataTable.Rows[0];
-				EntityYbLoginLog entity = new EntityYbLoginLog();
+				EntYbLoginLog entity = new EntYbLoginLog();
 				entity.LoadDataRow(row);
 				return entity;
 			}
@@ -136,14 +136,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Runs SQL text that carries no parameters.
 		/// </summary>
-		private static IList<EntityYbLoginLog> GetYbLoginLogsBySql(string safeSql)
+		private static IList<EntYbLoginLog> GetYbLoginLogsBySql(string safeSql)
 		{
-			List<EntityYbLoginLog> list = new List<EntityYbLoginLog>();
+			List<EntYbLoginLog> list = new List<EntYbLoginLog>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(safeSql);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityYbLoginLog entity = new EntityYbLoginLog();
+					EntYbLoginLog entity = new EntYbLoginLog();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}
@@ -159,14 +159,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Parameterised variant; no rows yields an empty list.
 		/// </summary>
-		private static IList<EntityYbLoginLog> GetYbLoginLogsBySql(string sql, params SqlParameter[] values)
+		private static IList<EntYbLoginLog> GetYbLoginLogsBySql(string sql, params SqlParameter[] values)
 		{
-			List<EntityYbLoginLog> list = new List<EntityYbLoginLog>();
+			List<EntYbLoginLog> list = new List<EntYbLoginLog>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(sql, values);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityYbLoginLog entity = new EntityYbLoginLog();
+					EntYbLoginLog entity = new EntYbLoginLog();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -17,7 +17,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// æ·»å  YbPaipai  
 		/// </summary>
-		public static int AddYbPaipai(EntityYbPaipai ybPaipai)
+		public static int AddYbPaipai(EntYbPaipai ybPaipai)
 		{
 			string safeSql = "INSERT YbPaipai (PaipaiName, PaipaiPassword, DataType)" +
 										"VALUES (@PaipaiName, @PaipaiPassword, @DataType)";	
@@ -43,7 +43,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 删除 YbPaipai  
 		/// </summary>
-		public static void DeleteYbPaipai(EntityYbPaipai ybPaipai)
+		public static void DeleteYbPaipai(EntYbPaipai ybPaipai)
 		{
 			// Rows are matched by UserName, not by an Id, so every row sharing that name is
 			// removed.
@@ -72,7 +72,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 更新 YbPaipai  
 		/// </summary>
-		public static void ModifyYbPaipai(EntityYbPaipai ybPaipai)
+		public static void ModifyYbPaipai(EntYbPaipai ybPaipai)
 		{
 			// The WHERE clause keys on UserName, so all rows with that name receive the same name,
 			// password and DataType.
@@ -98,7 +98,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 获得全部 YbPaipai  
 		/// </summary>
-		public static IList<EntityYbPaipai> GetAllYbPaipais()
+		public static IList<EntYbPaipai> GetAllYbPaipais()
 		{
 			// Loads all stored account names and passwords at once.
 			string safeSql= "SELECT * FROM YbPaipai";
@@ -110,7 +110,7 @@ namespace SqlServerDAL
 		/// <summary>
 	/// 根据 UserName 查找 YbPaipai 
 	/// </summary>
-		public static EntityYbPaipai GetYbPaipaiByUserName(string userName)
+		public static EntYbPaipai GetYbPaipaiByUserName(string userName)
 		{
 			// If several rows share the UserName, only the first returned is used.
 			string safeSql = "SELECT * FROM YbPaipai WHERE UserName = @UserName";
@@ -125,7 +125,7 @@ namespace SqlServerDAL
 				if (dataTable.Rows.Count == 0)
 					return null;
 				DataRow row = dataTable.Rows[0];
-				EntityYbPaipai entity = new EntityYbPaipai();
+				EntYbPaipai entity = new EntYbPaipai();
 				entity.LoadDataRow(row);
 				return entity;
 			}
@@ -140,14 +140,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Takes finished SQL text with no parameters.
 		/// </summary>
-		private static IList<EntityYbPaipai> GetYbPaipaisBySql(string safeSql)
+		private static IList<EntYbPaipai> GetYbPaipaisBySql(string safeSql)
 		{
-			List<EntityYbPaipai> list = new List<EntityYbPaipai>();
+			List<EntYbPaipai> list = new List<EntYbPaipai>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(safeSql);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityYbPaipai entity = new EntityYbPaipai();
+					EntYbPaipai entity = new EntYbPaipai();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}
@@ -163,14 +163,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Parameterised variant; returns an empty list when no rows match.
 		/// </summary>
-		private static IList<EntityYbPaipai> GetYbPaipaisBySql(string sql, params SqlParameter[] values)
+		private static IList<EntYbPaipai> GetYbPaipaisBySql(string sql, params SqlParameter[] values)
 		{
-			List<EntityYbPaipai> list = new List<EntityYbPaipai>();
+			List<EntYbPaipai> list = new List<EntYbPaipai>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(sql, values);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityYbPaipai entity = new EntityYbPaipai();
+					EntYbPaipai entity = new EntYbPaipai();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}

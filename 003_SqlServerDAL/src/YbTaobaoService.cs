@@ -3,8 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Collections.Generic;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -20,7 +20,7 @@ namespace SqlServerDAL
        /// <summary>
         ///添加一条数据
         /// </summary>
-        public static int AddYbTaobao(EntityYbTaobao ybTaobao)
+        public static int AddYbTaobao(EntYbTaobao ybTaobao)
         {
             string strSql = @"INSERT YbTaobao (TaobaoName, TaobaoPassword, DataType)VALUES (@TaobaoName, @TaobaoPassword, @DataType)";
 
@@ -52,7 +52,7 @@ namespace SqlServerDAL
         /// <summary>
         ///删除一条数据
         /// </summary>
-        public static void DeleteYbTaobao(EntityYbTaobao ybTaobao)
+        public static void DeleteYbTaobao(EntYbTaobao ybTaobao)
         {
 			 DeleteYbTaobaoByUserName(ybTaobao.UserName);
         }
@@ -81,7 +81,7 @@ namespace SqlServerDAL
         /// <summary>
         ///修改一条数据
         /// </summary>
-        public static void ModifyYbTaobao(EntityYbTaobao ybTaobao)
+        public static void ModifyYbTaobao(EntYbTaobao ybTaobao)
         {
             string strSql = @"UPDATE YbTaobao SET TaobaoName = @TaobaoName, TaobaoPassword = @TaobaoPassword, DataType = @DataType WHERE UserName = @UserName";
 
@@ -113,7 +113,7 @@ namespace SqlServerDAL
         /// <summary>
         ///获取所有数据
         /// </summary>
-        public static IList<EntityYbTaobao> GetAllYbTaobaos()
+        public static IList<EntYbTaobao> GetAllYbTaobaos()
         {
 
             string strSql = "SELECT * FROM YbTaobao";
@@ -123,7 +123,7 @@ namespace SqlServerDAL
         /// <summary>
         ///根据ID读取特定数据
         /// </summary>
-        public static EntityYbTaobao GetYbTaobaoByUserName(string userName )
+        public static EntYbTaobao GetYbTaobaoByUserName(string userName )
         {
 
             string strSql = @"SELECT * FROM YbTaobao WHERE UserName = @UserName";
@@ -139,7 +139,7 @@ namespace SqlServerDAL
 				if (result.Rows.Count == 0) return null;
 				DataRow dr = result.Rows[0];
 
-				EntityYbTaobao t = new EntityYbTaobao();
+				EntYbTaobao t = new EntYbTaobao();
 				t.LoadDataRow(dr);
 				return t;
 
@@ -152,9 +152,9 @@ namespace SqlServerDAL
         }
 
 		//經過安全處理
-		static IList<EntityYbTaobao> GetYbTaobaosBySql(string safeSql)
+		static IList<EntYbTaobao> GetYbTaobaosBySql(string safeSql)
         {
-			List<EntityYbTaobao> list = new List<EntityYbTaobao>();
+			List<EntYbTaobao> list = new List<EntYbTaobao>();
 
             try
             {
@@ -162,7 +162,7 @@ namespace SqlServerDAL
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    EntityYbTaobao t = new EntityYbTaobao();
+                    EntYbTaobao t = new EntYbTaobao();
                     t.LoadDataRow(dr);//加载数据
 					list.Add(t);
                 }
@@ -176,9 +176,9 @@ namespace SqlServerDAL
         }
 
         //多个参数
-        static IList<EntityYbTaobao> GetYbTaobaosBySql(string sql, params SqlParameter[] values)
+        static IList<EntYbTaobao> GetYbTaobaosBySql(string sql, params SqlParameter[] values)
         {
-            List<EntityYbTaobao> list = new List<EntityYbTaobao>();
+            List<EntYbTaobao> list = new List<EntYbTaobao>();
 
             try
             {
@@ -186,7 +186,7 @@ namespace SqlServerDAL
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    EntityYbTaobao t = new EntityYbTaobao();
+                    EntYbTaobao t = new EntYbTaobao();
                     t.LoadDataRow(dr);//加载数据
 					list.Add(t);
                 }

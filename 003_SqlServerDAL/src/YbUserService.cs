@@ -3,8 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Collections.Generic;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -80,7 +80,7 @@ namespace SqlServerDAL
 			{
 
 				SqlParameter[] values = new SqlParameter[]{
-                    DBHelper.CreateParameter("@UserTypeID", ybUser.UserType.TypeID) ,
+                    DBHelper.CreateParameter("@UserTypeID", ybUser.UserTypeID) ,
                     DBHelper.CreateParameter("@Password", ybUser.Password) ,
                     DBHelper.CreateParameter("@UserCode", ybUser.UserCode) ,
                     DBHelper.CreateParameter("@EMail", ybUser.EMail) ,
@@ -155,7 +155,7 @@ namespace SqlServerDAL
 
 				SqlParameter[] values = new SqlParameter[]{
                     DBHelper.CreateParameter("@UserName", ybUser.UserName) ,
-                    DBHelper.CreateParameter("@UserTypeID", ybUser.UserType.TypeID) ,
+                    DBHelper.CreateParameter("@UserTypeID", ybUser.UserTypeID) ,
                     DBHelper.CreateParameter("@Password", ybUser.Password) ,
                     DBHelper.CreateParameter("@UserCode", ybUser.UserCode) ,
                     DBHelper.CreateParameter("@EMail", ybUser.EMail) ,

@@ -3,8 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Collections.Generic;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -20,7 +20,7 @@ namespace SqlServerDAL
        /// <summary>
         ///添加一条数据
         /// </summary>
-        public static int AddYbUserType(EntityYbUserType ybUserType)
+        public static int AddYbUserType(EntYbUserType ybUserType)
         {
             string strSql = @"INSERT YbUserType (TypeName, Level)VALUES (@TypeName, @Level)";
 
@@ -51,7 +51,7 @@ namespace SqlServerDAL
         /// <summary>
         ///删除一条数据
         /// </summary>
-        public static void DeleteYbUserType(EntityYbUserType ybUserType)
+        public static void DeleteYbUserType(EntYbUserType ybUserType)
         {
 			 DeleteYbUserTypeByTypeID(ybUserType.TypeID);
         }
@@ -80,7 +80,7 @@ namespace SqlServerDAL
         /// <summary>
         ///修改一条数据
         /// </summary>
-        public static void ModifyYbUserType(EntityYbUserType ybUserType)
+        public static void ModifyYbUserType(EntYbUserType ybUserType)
         {
             string strSql = @"UPDATE YbUserType SET TypeName = @TypeName, Level = @Level WHERE TypeID = @TypeID";
 
@@ -111,7 +111,7 @@ namespace SqlServerDAL
         /// <summary>
         ///获取所有数据
         /// </summary>
-        public static IList<EntityYbUserType> GetAllYbUserTypes()
+        public static IList<EntYbUserType> GetAllYbUserTypes()
         {
 
             string strSql = "SELECT * FROM YbUserType";
@@ -121,7 +121,7 @@ namespace SqlServerDAL
         /// <summary>
         ///根据ID读取特定数据
         /// </summary>
-        public static EntityYbUserType GetYbUserTypeByTypeID(int typeID )
+        public static EntYbUserType GetYbUserTypeByTypeID(int typeID )
         {
 
             string strSql = @"SELECT * FROM YbUserType WHERE TypeID = @TypeID";
@@ -137,7 +137,7 @@ namespace SqlServerDAL
 				if (result.Rows.Count == 0) return null;
 				DataRow dr = result.Rows[0];
 
-				EntityYbUserType t = new EntityYbUserType();
+				EntYbUserType t = new EntYbUserType();
 				t.LoadDataRow(dr);
 				return t;
 
@@ -150,9 +150,9 @@ namespace SqlServerDAL
         }
 
 		//經過安全處理
-		static IList<EntityYbUserType> GetYbUserTypesBySql(string safeSql)
+		static IList<EntYbUserType> GetYbUserTypesBySql(string safeSql)
         {
-			List<EntityYbUserType> list = new List<EntityYbUserType>();
+			List<EntYbUserType> list = new List<EntYbUserType>();
 
             try
             {
@@ -160,7 +160,7 @@ namespace SqlServerDAL
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    EntityYbUserType t = new EntityYbUserType();
+                    EntYbUserType t = new EntYbUserType();
                     t.LoadDataRow(dr);//加载数据
 					list.Add(t);
                 }
@@ -174,9 +174,9 @@ namespace SqlServerDAL
         }
 
         //多个参数
-        static IList<EntityYbUserType> GetYbUserTypesBySql(string sql, params SqlParameter[] values)
+        static IList<EntYbUserType> GetYbUserTypesBySql(string sql, params SqlParameter[] values)
         {
-            List<EntityYbUserType> list = new List<EntityYbUserType>();
+            List<EntYbUserType> list = new List<EntYbUserType>();
 
             try
             {
@@ -184,7 +184,7 @@ namespace SqlServerDAL
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    EntityYbUserType t = new EntityYbUserType();
+                    EntYbUserType t = new EntYbUserType();
                     t.LoadDataRow(dr);//加载数据
 					list.Add(t);
                 }

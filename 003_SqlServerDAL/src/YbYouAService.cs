@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 
 
 namespace SqlServerDAL
@@ -17,7 +17,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// æ·»å  YbYouA  
 		/// </summary>
-		public static int AddYbYouA(EntityYbYouA ybYouA)
+		public static int AddYbYouA(EntYbYouA ybYouA)
 		{
 			string safeSql = "INSERT YbYouA (YouAName, YouAPassword, DataType)" +
 										"VALUES (@YouAName, @YouAPassword, @DataType)";	
@@ -43,7 +43,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 删除 YbYouA  
 		/// </summary>
-		public static void DeleteYbYouA(EntityYbYouA ybYouA)
+		public static void DeleteYbYouA(EntYbYouA ybYouA)
 		{
 			// Rows are removed by UserName, so all rows carrying that name go together.
 			DeleteYbYouAByUserName(ybYouA.UserName);
@@ -71,7 +71,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 更新 YbYouA  
 		/// </summary>
-		public static void ModifyYbYouA(EntityYbYouA ybYouA)
+		public static void ModifyYbYouA(EntYbYouA ybYouA)
 		{
 			// Keyed on UserName, so every row sharing it gets the same name, password and
 			// DataType.
@@ -96,7 +96,7 @@ namespace SqlServerDAL
 		/// <summary>
 		/// 获得全部 YbYouA  
 		/// </summary>
-		public static IList<EntityYbYouA> GetAllYbYouAs()
+		public static IList<EntYbYouA> GetAllYbYouAs()
 		{
 			// Returns all stored account names and passwords in one list.
 			string safeSql= "SELECT * FROM YbYouA";
@@ -108,7 +108,7 @@ namespace SqlServerDAL
 		/// <summary>
 	/// 根据 UserName 查找 YbYouA 
 	/// </summary>
-		public static EntityYbYouA GetYbYouAByUserName(string userName)
+		public static EntYbYouA GetYbYouAByUserName(string userName)
 		{
 			// When the UserName appears more than once, only the first row returned is mapped.
 			string safeSql = "SELECT * FROM YbYouA WHERE UserName = @UserName";
@@ -123,7 +123,7 @@ namespace SqlServerDAL
 				if (dataTable.Rows.Count == 0)
 					return null;
 				DataRow row = dataTable.Rows[0];
-				EntityYbYouA entity = new EntityYbYouA();
+				EntYbYouA entity = new EntYbYouA();
 				entity.LoadDataRow(row);
 				return entity;
 			}
@@ -138,14 +138,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// For complete SQL text without parameters.
 		/// </summary>
-		private static IList<EntityYbYouA> GetYbYouAsBySql(string safeSql)
+		private static IList<EntYbYouA> GetYbYouAsBySql(string safeSql)
 		{
-			List<EntityYbYouA> list = new List<EntityYbYouA>();
+			List<EntYbYouA> list = new List<EntYbYouA>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(safeSql);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityYbYouA entity = new EntityYbYouA();
+					EntYbYouA entity = new EntYbYouA();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}
@@ -161,14 +161,14 @@ namespace SqlServerDAL
 		/// <summary>
 		/// Parameterised variant; an empty list, never null, when nothing matches.
 		/// </summary>
-		private static IList<EntityYbYouA> GetYbYouAsBySql(string sql, params SqlParameter[] values)
+		private static IList<EntYbYouA> GetYbYouAsBySql(string sql, params SqlParameter[] values)
 		{
-			List<EntityYbYouA> list = new List<EntityYbYouA>();
+			List<EntYbYouA> list = new List<EntYbYouA>();
 			try
 			{
 				DataTable dataTable = DBHelper.GetDataSet(sql, values);
 				foreach (DataRow row in dataTable.Rows) {
-					EntityYbYouA entity = new EntityYbYouA();
+					EntYbYouA entity = new EntYbYouA();
 					entity.LoadDataRow(row);
 					list.Add(entity);
 				}

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Utility;
+using garsavan.Utility;
 
 namespace WinBLL
 {

@@ -1,9 +1,9 @@
 using System.Text;
 using System.IO;
 using System.Net;
-using Utility;
+using garsavan.Utility;
 using System.Web;
-using Entity;
+using garsavan.Entity;
 using Newtonsoft.Json;
 using System.Windows.Forms;
 

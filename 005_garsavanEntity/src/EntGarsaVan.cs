@@ -256,6 +256,78 @@ namespace garsavan.Entity
 	    }
 
 
+	    private string cradType;
+	    /// <summary>
+	    /// A column of the older two-tier layer's GarsaVan records.
+	    /// </summary>
+	    public string CradType
+	    {
+		    get { return this.cradType; }
+		    set
+            { 
+                if (isMeta && cradType != value)
+                {
+                    meta = new SqlMetaData("cradType", value, System.Data.DbType.AnsiString, false);
+                    AddToChangeProperty(meta);
+                }
+                this.cradType = value; 
+            }
+	    }
+
+	    private string cradNum;
+	    /// <summary>
+	    /// A column of the older two-tier layer's GarsaVan records.
+	    /// </summary>
+	    public string CradNum
+	    {
+		    get { return this.cradNum; }
+		    set
+            { 
+                if (isMeta && cradNum != value)
+                {
+                    meta = new SqlMetaData("cradNum", value, System.Data.DbType.AnsiString, false);
+                    AddToChangeProperty(meta);
+                }
+                this.cradNum = value; 
+            }
+	    }
+
+	    private string cradPassword;
+	    /// <summary>
+	    /// A column of the older two-tier layer's GarsaVan records.
+	    /// </summary>
+	    public string CradPassword
+	    {
+		    get { return this.cradPassword; }
+		    set
+            { 
+                if (isMeta && cradPassword != value)
+                {
+                    meta = new SqlMetaData("cradPassword", value, System.Data.DbType.AnsiString, false);
+                    AddToChangeProperty(meta);
+                }
+                this.cradPassword = value; 
+            }
+	    }
+
+	    private string comNum;
+	    /// <summary>
+	    /// A column of the older two-tier layer's GarsaVan records.
+	    /// </summary>
+	    public string ComNum
+	    {
+		    get { return this.comNum; }
+		    set
+            { 
+                if (isMeta && comNum != value)
+                {
+                    meta = new SqlMetaData("comNum", value, System.Data.DbType.AnsiString, false);
+                    AddToChangeProperty(meta);
+                }
+                this.comNum = value; 
+            }
+	    }
+
 	    public EntGarsaVan() 
 		{}
     }

@@ -16,7 +16,7 @@ namespace garsavan.Factory
 		{
             // The string must match the class name in the DAL assembly exactly, including case. A
             // name that is not found yields null, and the cast below passes null through.
-            var strClassName = "SequencesDAL";
+            var strClassName = "YbSequencesDAL";
 			object objType = DependencyInjector.CreateDALObject(strClassName);
             // An explicit cast throws InvalidCastException if the found class does not implement
             // this interface.

@@ -584,7 +584,7 @@ namespace garsavan.SqlServerDAL
 
                             if (product.ProductId != null)
                             {
-                                entYbOrder.ProductId = product.ProductId.Value.ToString();//当前产品的ID
+                                entYbOrder.ProductId = product.ProductId;//当前产品的ID
                             }
                            
                             entYbOrder.OrderId = Util.GetDateToString() + SequencesGen.GetNextId("YbOrder", Util.GetDateToString(), "OrderId");//订单ID

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Entity;
+using garsavan.Entity;
 
 namespace WinBLL.CacheStatic
 {
@@ -10,7 +10,7 @@ namespace WinBLL.CacheStatic
     {
         public static string UserName;
         public static string ID;
-        public static List<EntBlacklist> BlackList;
+        public static List<EntYbBlacklist> BlackList;
         public static int Lock = 0;
 
     }

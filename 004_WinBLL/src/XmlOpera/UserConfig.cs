@@ -1,7 +1,7 @@
 using System.Xml;
 using System.Windows.Forms;
-using Utility;
-using Entity;
+using garsavan.Utility;
+using garsavan.Entity;
 using Newtonsoft.Json;
 
 

@@ -3,6 +3,7 @@ using garsavan.RemoteObject;
 using garsavan.Entity;
 using Newtonsoft.Json;
 using WinBLL.WebSite;
+using ConstHelper = WinBLL.ConstHelper;
 using System.Runtime.Remoting.Messaging;
 
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using WinBLL.WebSite;
 using Newtonsoft.Json;
 using garsavan.WinBLL.XMLOperta;
-using garsavan.WinBLL.CachStatic;
+using CachStatic = WinBLL.CacheStatic;
 using System.Text.RegularExpressions;
 using System.Web.Security;
 
