@@ -13,8 +13,6 @@ namespace garsavan.Stubs
         {
             using (SqliteCommand cmd = conn.CreateCommand())
             {
-                cmd.CommandText = "PRAGMA journal_mode = WAL";
-                cmd.ExecuteNonQuery();
                 using (SqliteTransaction tran = conn.BeginTransaction())
                 {
                     foreach (string batch in Regex.Split(File.ReadAllText(path), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
