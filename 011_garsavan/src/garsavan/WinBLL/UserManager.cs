@@ -405,6 +405,7 @@ namespace garsavan.WinBLL
                 return result;
             }
             user = GetUserByUsername(user.UserName);
+            if (user == null || user.Password != entUser.Password) { return result = 1; }
             if (!string.IsNullOrEmpty(user.HardMessage) && user.HardMessage !=Util.GetMacAddress())
             {
                  return result=2;
