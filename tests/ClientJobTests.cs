@@ -136,7 +136,7 @@ namespace garsavan.Tests
             Assert.Equal("buyer", lists.GetDataSet("listA", 0).Tables[0].Rows.Cast<DataRow>().Single()["BlackName"]);
             Assert.Equal(0, lists.GetDataSet("listA", 5).Tables.Count);
             Assert.True(lists.Delete(new EntYbBlacklist { UserName = "listA", BlackName = "13800000000", Flag = 1 }));
-            Assert.Equal(0, lists.GetDataSet("listA", 1).Tables[0].Rows.Count);
+            Assert.Empty(lists.GetDataSet("listA", 1).Tables[0].Rows);
         }
 
         [Fact]

@@ -32,6 +32,23 @@ namespace garsavan.Tests
             return user;
         }
 
+        /// <summary>
+        /// Money reaches a member as the shop gives it: a recharge card the administrator makes
+        /// (at no cost to itself), which the member uses.
+        /// </summary>
+        public static void Fund(string name, double money)
+        {
+            PublicManager pub = new PublicManager();
+            Assert.Equal("true", pub.GetCzCard("admin", money, "127.0.0.1", 1, true));
+            DataRow card = pub.GetDataSet("select CardNo, PassWord from GarsaVanCard where AddName='admin' and Flag=0 order by Id desc").Tables[0].Rows[0];
+            Assert.Equal("true", pub.UseCzCard(name, card["CardNo"].ToString(), card["PassWord"].ToString(), "127.0.0.1"));
+        }
+
+        public static double Money(string name)
+        {
+            return new UserManager().GetUserByUsername(name).Money;
+        }
+
         public static string Cipher(string text)
         {
             return Convert.ToBase64String(AESEncryption.AESEncrypt(text, ConstsUtil.AesKey));

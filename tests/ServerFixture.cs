@@ -11,12 +11,13 @@ namespace garsavan.Tests
     /// <summary>
     /// Starts the server's registration in this process on a loopback port, over a fresh
     /// stand-in database, as the README's start command does in its own process, and the web-site
-    /// stand-in; makes the Config folder the client layer keeps its settings in.
+    /// and mail stand-ins; makes the Config folder the client layer keeps its settings in.
     /// </summary>
     public class ServerFixture
     {
         public static readonly int Port = new Uri(ConstsUtil.LoginUrl).Port;
         public readonly string[] Uris;
+        public static readonly garsavan.Stubs.MailServer Mail = new garsavan.Stubs.MailServer("mail-tests");
 
         public ServerFixture()
         {
@@ -26,6 +27,7 @@ namespace garsavan.Tests
                 File.Delete(f);
             Uris = garsavan.Server.Program.Register(Port);
             new garsavan.Stubs.WebSite().Start(ConstsUtil.WebUrl);
+            Mail.Start(int.Parse(ConfigurationManager.AppSettings["MailPort"]));
             global::WinBLL.ConstHelper.DomainUrl = ConstsUtil.WebUrl;
             Directory.CreateDirectory(Path.Combine(System.Windows.Forms.Application.StartupPath, "Config"));
         }

@@ -103,6 +103,7 @@ namespace garsavan.SqlServerDAL
                         }
                     }
                 }
+                if (!haveMoney) break;
                 #endregion
 
                 #region 将运营商名称转换为运营商ID
@@ -484,8 +485,10 @@ namespace garsavan.SqlServerDAL
                         product = ybProductDAL.GetEntityByFilter(" productName='Q点' and Online=1");
                         break;
                     case 3:
-                    case 4:
                         BanlenceCost = Convert.ToDecimal(entGameProduct.FullcostPrice * entGameProduct.DiamondDisCountCost * entYbOrder.ChargeAmount);
+                        break;
+                    case 4:
+                        BanlenceCost = Convert.ToDecimal(entYbOrder.DisCountCost);
                         break;
                     default:
                         break;
@@ -562,8 +565,8 @@ namespace garsavan.SqlServerDAL
                     }
                     else if (entYbOrder.OperatorId == 5)
                     {
-                        //从游戏产品中拿到对应的接口类型。
-                        entYbOrder.InterfaceType = Convert.ToInt32(DbHelper.GetSingleValue(" select top 1 InterFaceId from YbInterFace where InterFaceName='" + SqlText(entGameProduct.InterfaceName) + "'"));
+                        //游戏产品来自骏网产品库（JProduct），接口为骏网。
+                        entYbOrder.InterfaceType = Convert.ToInt32(DbHelper.GetSingleValue(" select top 1 InterFaceId from YbInterFace where InterFaceName='骏网'"));
                     }
                     else
                     {
@@ -895,7 +898,7 @@ namespace garsavan.SqlServerDAL
                     {
                         Tran.Rollback();
                         conn.Close();
-                        success = "false";
+                        return "false";
                     }
 
                     #region 加入事务列表
@@ -1196,7 +1199,7 @@ namespace garsavan.SqlServerDAL
             string haveMoney = "fail";
 
             //加款之前判断是否加过款（交易单号）
-            EntYbAutoAddMoney entYbAuto = ybAutoAddMoneyDAL.GetEntityByFilter(string.Format(" useName='{0}' and  logisticsId = '{1}'", SqlText(userName), SqlText(logisticsId)));
+            EntYbAutoAddMoney entYbAuto = ybAutoAddMoneyDAL.GetEntityByFilter(string.Format(" userName='{0}' and  logisticsId = '{1}'", SqlText(userName), SqlText(logisticsId)));
             //没有相同的加款物流单。
             if (entYbAuto == null)
             {
@@ -1565,7 +1568,7 @@ namespace garsavan.SqlServerDAL
                 finance.Cost = Convert.ToDecimal(entTrustServe.Price);
                 finance.ChargeType = "开通托管扣款";
                 finance.ChargeBefore = Convert.ToDecimal(moneyBeforeTranc);
-                finance.ChargeAfter = Convert.ToDecimal(user.Money - entTrustServe.Price);
+                finance.ChargeAfter = Convert.ToDecimal(user.Money);
                 finance.AddTime = DateTime.Now;
                 pps.Add(ybUserFinaceDAL.TAdd(finance));
                 #endregion

@@ -13,7 +13,9 @@ namespace garsavan.Stubs
         public static void Main(string[] args)
         {
             new WebSite().Start(ConfigurationManager.AppSettings["WebSitePrefix"]);
-            Console.WriteLine("stand-ins ready: web site " + ConfigurationManager.AppSettings["WebSitePrefix"]);
+            new MailServer(ConfigurationManager.AppSettings["MailFolder"]).Start(int.Parse(ConfigurationManager.AppSettings["MailPort"]));
+            Console.WriteLine("stand-ins ready: web site " + ConfigurationManager.AppSettings["WebSitePrefix"]
+                + ", mail on port " + ConfigurationManager.AppSettings["MailPort"] + " kept in " + ConfigurationManager.AppSettings["MailFolder"]);
             Thread.Sleep(Timeout.Infinite);
         }
 
