@@ -58,6 +58,20 @@ namespace garsavan.Example
             GameTypeManager games = new GameTypeManager();
             games.Add(new EntYbGameType { GameName = "魔兽世界", Remark = name });
             Print("games", Rows(games.GetDataSet("select GameTypeId, GameName from YbGameType")));
+
+            // Money comes as the shop gives it: a recharge card from the administrator, used by the member.
+            Print("administrator makes a 100 yuan recharge card", pub.GetCzCard("admin", 100, "127.0.0.1", 1, true));
+            DataRow card = pub.GetDataSet("select CardNo, PassWord from GarsaVanCard where AddName='admin' and Flag=0 order by Id desc").Tables[0].Rows[0];
+            Print("use the card", pub.UseCzCard(name, card["CardNo"].ToString(), card["PassWord"].ToString(), "127.0.0.1"));
+            Print("use it again", pub.UseCzCard(name, card["CardNo"].ToString(), card["PassWord"].ToString(), "127.0.0.1"));
+            Print("order 10 Q coins", pub.AddOrder(new EntYbOrder { UserName = name, Title = "Q币直充10个", ChargeNum = "10001", ChargeAmount = 1,
+                LogisticeId = DateTime.Now.ToString("HHmmssfff"), BuyUserName = "buyer", Ip = "127.0.0.1" }));
+            Print("orders", Rows(pub.GetDataSet("select OrderId, Title, DisCountCost, InterfaceType from YbOrder where UserName='" + name + "'")));
+            Print("transfer 20 to admin", pub.DoTranMoney(name, "admin", 20, 0));
+            Print("transfer 1000 to admin", pub.DoTranMoney(name, "admin", 1000, 0));
+            Print("balance", users.GetUserByUsername(name).Money);
+            Print("account log", Rows(pub.GetDataSet("select ChargeType, Cost, ChargeBefore, ChargeAfter from YbUserFinance where UserName='" + name + "' order by Id")));
+            Print("find the lost password by mail (see the mail stand-in's folder)", pub.FindPassword(name, name + "@mail.test", 0));
         }
 
         private static void Print(string what, object result)
