@@ -67,6 +67,8 @@ namespace garsavan.Example
             Print("order 10 Q coins", pub.AddOrder(new EntYbOrder { UserName = name, Title = "Q币直充10个", ChargeNum = "10001", ChargeAmount = 1,
                 LogisticeId = DateTime.Now.ToString("HHmmssfff"), BuyUserName = "buyer", Ip = "127.0.0.1" }));
             Print("orders", Rows(pub.GetDataSet("select OrderId, Title, DisCountCost, InterfaceType from YbOrder where UserName='" + name + "'")));
+            Print("buy a game card from JunWang", pub.GetGameCard(new EntYbOrder { UserName = name, InterfaceType = 21, ProductId = "A303058",
+                Product = "魔兽世界点卡", FullCost = 30, DisCountCost = 27, BuyMoney = 27, Title = "游戏卡密" }, 1, "", true));
             Print("transfer 20 to admin", pub.DoTranMoney(name, "admin", 20, 0));
             Print("transfer 1000 to admin", pub.DoTranMoney(name, "admin", 1000, 0));
             Print("balance", users.GetUserByUsername(name).Money);

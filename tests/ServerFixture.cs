@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
@@ -11,13 +12,17 @@ namespace garsavan.Tests
     /// <summary>
     /// Starts the server's registration in this process on a loopback port, over a fresh
     /// stand-in database, as the README's start command does in its own process, and the web-site
-    /// and mail stand-ins; makes the Config folder the client layer keeps its settings in.
+    /// mail and supplier stand-ins; makes the Config folder the client layer keeps its settings in.
     /// </summary>
     public class ServerFixture
     {
         public static readonly int Port = new Uri(ConstsUtil.LoginUrl).Port;
         public readonly string[] Uris;
         public static readonly garsavan.Stubs.MailServer Mail = new garsavan.Stubs.MailServer("mail-tests");
+        /// <summary>
+        /// What the supplier stand-in knows of the shop's keys; a test may change one.
+        /// </summary>
+        public static readonly NameValueCollection SupplierKeys = new NameValueCollection(ConfigurationManager.AppSettings) { { "JunWangFetchKey", "YOUR_FETCH_KEY" } };
 
         public ServerFixture()
         {
@@ -28,6 +33,7 @@ namespace garsavan.Tests
             Uris = garsavan.Server.Program.Register(Port);
             new garsavan.Stubs.WebSite().Start(ConstsUtil.WebUrl);
             Mail.Start(int.Parse(ConfigurationManager.AppSettings["MailPort"]));
+            new garsavan.Stubs.Suppliers(SupplierKeys).Start(new Uri(ConfigurationManager.AppSettings["JunWangURL"]).Port);
             global::WinBLL.ConstHelper.DomainUrl = ConstsUtil.WebUrl;
             Directory.CreateDirectory(Path.Combine(System.Windows.Forms.Application.StartupPath, "Config"));
         }

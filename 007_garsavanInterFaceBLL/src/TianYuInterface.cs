@@ -148,7 +148,7 @@ namespace garsavan.InterFaceBLL
             // area-code length that GetCodeLength returns.
             if (chargeNum.StartsWith("0"))//添加分隔符
             {
-                chargeNum = chargeNum.Insert(GetCodeLength(chargeNum) - 1, "-");
+                chargeNum = chargeNum.Insert(GetCodeLength(chargeNum), "-");
             }
             StrUrl += chargeNum;
             // The hash covers the query exactly as sent, including the hyphenated number, followed

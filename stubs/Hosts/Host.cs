@@ -14,7 +14,8 @@ namespace garsavan.Stubs
         {
             new WebSite().Start(ConfigurationManager.AppSettings["WebSitePrefix"]);
             new MailServer(ConfigurationManager.AppSettings["MailFolder"]).Start(int.Parse(ConfigurationManager.AppSettings["MailPort"]));
-            Console.WriteLine("stand-ins ready: web site " + ConfigurationManager.AppSettings["WebSitePrefix"]
+            new Suppliers(ConfigurationManager.AppSettings).Start(int.Parse(ConfigurationManager.AppSettings["SupplierPort"]));
+            Console.WriteLine("stand-ins ready: suppliers on port " + ConfigurationManager.AppSettings["SupplierPort"] + ", web site " + ConfigurationManager.AppSettings["WebSitePrefix"]
                 + ", mail on port " + ConfigurationManager.AppSettings["MailPort"] + " kept in " + ConfigurationManager.AppSettings["MailFolder"]);
             Thread.Sleep(Timeout.Infinite);
         }
