@@ -1,6 +1,6 @@
 -- The shop's database (SQL Server). Tables in the column order the DALs read them by position;
--- identity keys where the code never sets the key; non-key columns nullable, numbers and bits
--- defaulting to 0 as the records' own fields do.
+-- identity keys where the code never sets the key (the older layer adds user types without one);
+-- non-key columns nullable, numbers and bits defaulting to 0 as the records' own fields do.
 
 CREATE TABLE GameServer (
     ID varchar(255) NOT NULL,
@@ -656,13 +656,12 @@ CREATE TABLE YbUserParameter (
 GO
 
 CREATE TABLE YbUserType (
-    TypeID int NOT NULL DEFAULT 0,
+    TypeID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     TypeName varchar(255) NULL,
     Level int NULL DEFAULT 0,
     SoftPrice float NULL DEFAULT 0,
     ReturnPrice1 float NULL DEFAULT 0,
-    ReturnPrice2 float NULL DEFAULT 0,
-    PRIMARY KEY (TypeID)
+    ReturnPrice2 float NULL DEFAULT 0
 )
 GO
 
@@ -744,9 +743,11 @@ END
 GO
 
 -- Rows the code looks up.
+SET IDENTITY_INSERT YbUserType ON;
 INSERT INTO YbUserType (TypeID, TypeName, Level, SoftPrice, ReturnPrice1, ReturnPrice2) VALUES (1, N'会员', 1, 0, 0, 0);
 INSERT INTO YbUserType (TypeID, TypeName, Level, SoftPrice, ReturnPrice1, ReturnPrice2) VALUES (2, N'分销商', 2, 100, 0.2, 0.1);
 INSERT INTO YbUserType (TypeID, TypeName, Level, SoftPrice, ReturnPrice1, ReturnPrice2) VALUES (3, N'管理员', 3, 0, 0, 0);
+SET IDENTITY_INSERT YbUserType OFF;
 -- The administrator that heads the agent tree; it has no password and cannot log in.
 INSERT INTO YbUser (UserName, UserTypeID, Status, RegeditDate) VALUES ('admin', 3, 1, '2026-01-01');
 INSERT INTO YbAdminParameter (KeyName, Value) VALUES ('OpenAgentScore', '10');

@@ -38,7 +38,7 @@ namespace garsavan.Tests
             Assert.Equal(1, users.GetBind("regBert").Tables[0].Rows.Count);
             Assert.Equal("会员", users.GetUserInfo("regBert").Tables[0].Rows[0]["TypeName"]);
             Assert.True(users.GetUserPaged(0, 50, "", " where A.UserName like 'reg%'").Tables[0].Rows.Count >= 3);
-            Assert.Equal(3, new UserTypeManager().getAllUserType().Tables[0].Rows.Count);
+            Assert.Contains(new UserTypeManager().getAllUserType().Tables[0].Rows.Cast<DataRow>(), r => (string)r["TypeName"] == "分销商");
 
             UserInfoManager infos = new UserInfoManager();
             Assert.True(infos.Add(new EntYbUserInfo { UserName = "regBert", NickName = "B", Flag = true }));

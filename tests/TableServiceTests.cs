@@ -91,7 +91,7 @@ namespace garsavan.Tests
         {
             if (t == typeof(string)) return name.Substring(0, Math.Min(3, name.Length)) + "1";
             if (t == typeof(int)) return 1;
-            if (t == typeof(long)) return 1L;
+            if (t == typeof(long)) return 987654321L;
             if (t == typeof(double)) return 1.5;
             if (t == typeof(decimal)) return 2.5m;
             if (t == typeof(bool)) return true;

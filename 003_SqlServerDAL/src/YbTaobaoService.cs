@@ -22,7 +22,7 @@ namespace SqlServerDAL
         /// </summary>
         public static int AddYbTaobao(EntYbTaobao ybTaobao)
         {
-            string strSql = @"INSERT YbTaobao (TaobaoName, TaobaoPassword, DataType)VALUES (@TaobaoName, @TaobaoPassword, @DataType)";
+            string strSql = @"INSERT YbTaobao (UserName, TaobaoName, TaobaoPassword, DataType)VALUES (@UserName, @TaobaoName, @TaobaoPassword, @DataType)";
 
         	//获得自增ID
             strSql += " ; select scope_identity()";
@@ -33,6 +33,7 @@ namespace SqlServerDAL
 			{
 
 				SqlParameter[] values = new SqlParameter[]{
+                    DBHelper.CreateParameter("@UserName", ybTaobao.UserName) ,
                     DBHelper.CreateParameter("@TaobaoName", ybTaobao.TaobaoName) ,
                     DBHelper.CreateParameter("@TaobaoPassword", ybTaobao.TaobaoPassword) ,
                     DBHelper.CreateParameter("@DataType", ybTaobao.DataType) 

@@ -69,7 +69,7 @@ namespace SqlServerDAL
         /// </summary>
         public static int AddYbUser(EntityYbUser ybUser)
         {
-            string strSql = @"INSERT YbUser (Password, UserCode, UserTypeID, EMail, LoginTimes, LastTime, LastIP, Money, Tel, QQ, Address, Person, BuyDate, RegeditDate, NetWorkBind, HardMessage, Status, SuperAgent, LockForm, City, PayPassWord)VALUES (@Password, @UserCode, @UserTypeID, @EMail, @LoginTimes, @LastTime, @LastIP, @Money, @Tel, @QQ, @Address, @Person, @BuyDate, @RegeditDate, @NetWorkBind, @HardMessage, @Status, @SuperAgent, @LockForm, @City, @PayPassWord)";
+            string strSql = @"INSERT YbUser (UserName, Password, UserCode, UserTypeID, EMail, LoginTimes, LastTime, LastIP, Money, Tel, QQ, Address, Person, BuyDate, RegeditDate, NetWorkBind, HardMessage, Status, SuperAgent, LockForm, City, PayPassWord)VALUES (@UserName, @Password, @UserCode, @UserTypeID, @EMail, @LoginTimes, @LastTime, @LastIP, @Money, @Tel, @QQ, @Address, @Person, @BuyDate, @RegeditDate, @NetWorkBind, @HardMessage, @Status, @SuperAgent, @LockForm, @City, @PayPassWord)";
 
         	//获得自增ID
             strSql += " ; select scope_identity()";
@@ -80,6 +80,7 @@ namespace SqlServerDAL
 			{
 
 				SqlParameter[] values = new SqlParameter[]{
+                    DBHelper.CreateParameter("@UserName", ybUser.UserName) ,
                     DBHelper.CreateParameter("@UserTypeID", ybUser.UserTypeID) ,
                     DBHelper.CreateParameter("@Password", ybUser.Password) ,
                     DBHelper.CreateParameter("@UserCode", ybUser.UserCode) ,

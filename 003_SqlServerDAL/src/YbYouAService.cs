@@ -19,13 +19,14 @@ namespace SqlServerDAL
 		/// </summary>
 		public static int AddYbYouA(EntYbYouA ybYouA)
 		{
-			string safeSql = "INSERT YbYouA (YouAName, YouAPassword, DataType)" +
-										"VALUES (@YouAName, @YouAPassword, @DataType)";	
+			string safeSql = "INSERT YbYouA (UserName, YouAName, YouAPassword, DataType)" +
+										"VALUES (@UserName, @YouAName, @YouAPassword, @DataType)";	
 			// The new Id comes back from this same batch through scope_identity().
 			safeSql += " ; select scope_identity()";
 			try
 			{
 				SqlParameter[] parms = new SqlParameter[]{
+					DBHelper.CreateParameter("@UserName", ybYouA.UserName) ,
 					DBHelper.CreateParameter("@YouAName", ybYouA.YouAName),
 					DBHelper.CreateParameter("@YouAPassword", ybYouA.YouAPassword),
 					DBHelper.CreateParameter("@DataType", ybYouA.DataType)};
