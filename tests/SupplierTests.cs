@@ -79,21 +79,22 @@ namespace garsavan.Tests
         [Fact]
         public void ARequestSignedWithAnotherKeyIsRefused()
         {
-            string key = ServerFixture.SupplierKeys["JunWangKey"];
-            ServerFixture.SupplierKeys["JunWangKey"] = "changed";
-            ServerFixture.SupplierKeys["KeyStr"] = "changed";
-            ServerFixture.SupplierKeys["TencentKey"] = "changed";
+            TianYuInterface tianYu = new TianYuInterface();
+            string[] names = { "JunWangKey", "KeyStr", "TencentKey", "TianYuKey", "JieXunKey" };
+            foreach (string name in names)
+                ServerFixture.SupplierKeys[name] = "changed";
             try
             {
                 Assert.Equal("ret_code=sign_error", new JunWangInterface().QueryGameOrder("JW-1"));
                 Assert.Equal("1000000001", new OfInterface().SumbitGameOrder("10130", 1, "OF-3", "player", "一区", "风暴"));
                 Assert.Equal("2", new QQInterface().QQBusiness("10001", 10, 2));
+                Assert.Equal("001", tianYu.ChargeOrder("TY-4", "50", "浙江", "13800000000", 0));
+                Assert.Equal("3", new GaoYangInterface().GaoYangMobile("GY100", "GY-2", "13800000000"));
             }
             finally
             {
-                ServerFixture.SupplierKeys["JunWangKey"] = key;
-                ServerFixture.SupplierKeys["KeyStr"] = System.Configuration.ConfigurationManager.AppSettings["KeyStr"];
-                ServerFixture.SupplierKeys["TencentKey"] = System.Configuration.ConfigurationManager.AppSettings["TencentKey"];
+                foreach (string name in names)
+                    ServerFixture.SupplierKeys[name] = System.Configuration.ConfigurationManager.AppSettings[name];
             }
         }
 

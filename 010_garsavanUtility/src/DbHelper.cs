@@ -67,15 +67,18 @@ namespace garsavan.Utility
             return cmd;
         }
 
+        private static DbDataAdapter Adapter(DbConnection conn, string sql, IEnumerable p)
+        {
+            DbDataAdapter adapter = Factory.CreateDataAdapter();
+            adapter.SelectCommand = CreateCommand(conn, sql, CommandType.Text, p);
+            return adapter;
+        }
+
         public static DataSet GetDataSet(string sql)
         {
             DataSet ds = new DataSet();
             using (DbConnection conn = CreateConnection())
-            {
-                DbDataAdapter adapter = Factory.CreateDataAdapter();
-                adapter.SelectCommand = CreateCommand(conn, sql, CommandType.Text, null);
-                adapter.Fill(ds);
-            }
+                Adapter(conn, sql, null).Fill(ds);
             return ds;
         }
 
@@ -83,11 +86,7 @@ namespace garsavan.Utility
         {
             DataTable dt = new DataTable();
             using (DbConnection conn = CreateConnection())
-            {
-                DbDataAdapter adapter = Factory.CreateDataAdapter();
-                adapter.SelectCommand = CreateCommand(conn, sql, CommandType.Text, p);
-                adapter.Fill(dt);
-            }
+                Adapter(conn, sql, p).Fill(dt);
             return dt;
         }
 

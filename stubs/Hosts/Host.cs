@@ -2,6 +2,8 @@
 // the port of its setting in garsavan.Stubs.Hosts.exe.config, all on this machine.
 using System;
 using System.Configuration;
+using System.IO;
+using System.Net.Sockets;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -18,6 +20,33 @@ namespace garsavan.Stubs
             Console.WriteLine("stand-ins ready: suppliers on port " + ConfigurationManager.AppSettings["SupplierPort"] + ", web site " + ConfigurationManager.AppSettings["WebSitePrefix"]
                 + ", mail on port " + ConfigurationManager.AppSettings["MailPort"] + " kept in " + ConfigurationManager.AppSettings["MailFolder"]);
             Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Takes the connections to a loopback port one after another, on a thread of their own.
+        /// </summary>
+        public static void Accept(int port, Action<NetworkStream> session)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Thread thread = new Thread(() =>
+            {
+                while (true)
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        try
+                        {
+                            session(client.GetStream());
+                        }
+                        catch (IOException)
+                        {
+                        }
+                    }
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         /// <summary>

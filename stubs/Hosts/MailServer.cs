@@ -4,11 +4,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 
 namespace garsavan.Stubs
 {
@@ -24,26 +22,7 @@ namespace garsavan.Stubs
 
         public void Start(int port)
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Thread thread = new Thread(() =>
-            {
-                while (true)
-                {
-                    using (TcpClient client = listener.AcceptTcpClient())
-                    {
-                        try
-                        {
-                            Session(client.GetStream());
-                        }
-                        catch (IOException)
-                        {
-                        }
-                    }
-                }
-            });
-            thread.IsBackground = true;
-            thread.Start();
+            Host.Accept(port, Session);
         }
 
         private void Session(NetworkStream stream)

@@ -7,11 +7,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using System.Web;
 
 namespace garsavan.Stubs
@@ -30,26 +28,7 @@ namespace garsavan.Stubs
 
         public void Start(int port)
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Thread thread = new Thread(() =>
-            {
-                while (true)
-                {
-                    using (TcpClient client = listener.AcceptTcpClient())
-                    {
-                        try
-                        {
-                            Exchange(client.GetStream());
-                        }
-                        catch (IOException)
-                        {
-                        }
-                    }
-                }
-            });
-            thread.IsBackground = true;
-            thread.Start();
+            Host.Accept(port, Exchange);
         }
 
         private void Exchange(NetworkStream stream)
