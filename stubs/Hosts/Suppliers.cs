@@ -112,6 +112,17 @@ namespace garsavan.Stubs
             }
         }
 
+        /// <summary>
+        /// The named fields as "field=value" joined with "&amp;", in the order given.
+        /// </summary>
+        private static string Fields(NameValueCollection q, string fields)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (string field in fields.Split(','))
+                text.Append(text.Length > 0 ? "&" : "").Append(field).Append('=').Append(q[field]);
+            return text.ToString();
+        }
+
         private static string Md5(string text)
         {
             using (MD5 md5 = MD5.Create())
@@ -182,10 +193,7 @@ namespace garsavan.Stubs
         // Tencent: the fields in a fixed order, then the key, hashed.
         private string Tencent(NameValueCollection q, string fields)
         {
-            StringBuilder signed = new StringBuilder();
-            foreach (string field in fields.Split(','))
-                signed.Append(signed.Length > 0 ? "&" : "").Append(field).Append('=').Append(q[field]);
-            bool ok = q["sign"] == Md5(signed + keys["TencentKey"]);
+            bool ok = q["sign"] == Md5(Fields(q, fields) + keys["TencentKey"]);
             if (ok)
                 orders[q["tran_seq"]] = q["in_acct"] + " " + q["num"];
             return ok ? "ret=0&tran_seq=" + q["tran_seq"] : "ret=2&msg=sign";
@@ -209,11 +217,8 @@ namespace garsavan.Stubs
         // TianYu: the sent fields, then the ip and key that the agent registered, hashed.
         private bool TianYuSigned(NameValueCollection q, string fields)
         {
-            StringBuilder signed = new StringBuilder();
-            foreach (string field in fields.Split(','))
-                signed.Append(signed.Length > 0 ? "&" : "").Append(field).Append('=').Append(q[field]);
-            signed.Append("&ip=").Append(keys["LoginIp"]).Append("&merchantKey=").Append(keys["TianYuKey"]);
-            return q["agentid"] == keys["TianYuName"] && q["verifystring"] == Md5(signed.ToString());
+            string signed = Fields(q, fields) + "&ip=" + keys["LoginIp"] + "&merchantKey=" + keys["TianYuKey"];
+            return q["agentid"] == keys["TianYuName"] && q["verifystring"] == Md5(signed);
         }
 
         private static string TianYuCatalogue()

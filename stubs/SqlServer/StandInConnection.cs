@@ -3,7 +3,6 @@
 // share it (their transactions become savepoints), as SQL Server would let them go on without
 // waiting for the first transaction's locks.
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
@@ -15,7 +14,7 @@ namespace garsavan.Stubs
     {
         [ThreadStatic]
         private static StandInConnection owner;
-        private static readonly HashSet<string> ready = new HashSet<string>();
+        private static readonly object creating = new object();
 
         private string connectionString = "";
         private string file;
@@ -60,18 +59,14 @@ namespace garsavan.Stubs
                 shared = true;
                 return;
             }
-            lock (ready)
+            lock (creating)
             {
                 bool create = !File.Exists(file) || new FileInfo(file).Length == 0;
                 inner = new SqliteConnection("Data Source=" + file);
                 inner.Open();
                 Execute("PRAGMA busy_timeout = 30000");
-                if (create || !ready.Contains(file))
-                {
-                    if (create)
-                        Schema.Create(inner, schema);
-                    ready.Add(file);
-                }
+                if (create)
+                    Schema.Create(inner, schema);
             }
         }
 
