@@ -16,9 +16,11 @@ namespace garsavan.Utility
     {
         private static readonly ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings["sqlserver"];
 
+        private static readonly DbProviderFactory factory = DbProviderFactories.GetFactory(setting.ProviderName);
+
         public static DbProviderFactory Factory
         {
-            get { return DbProviderFactories.GetFactory(setting.ProviderName); }
+            get { return factory; }
         }
 
         /// <summary>
