@@ -131,12 +131,14 @@ namespace garsavan.Tests
             BlacklistManager lists = new BlacklistManager();
             Assert.True(lists.Add(new EntYbBlacklist { UserName = "listA", BlackName = "buyer", Flag = 0 }));
             Assert.True(lists.Add(new EntYbBlacklist { UserName = "listA", BlackName = "13800000000", Flag = 1 }));
+            Assert.True(lists.Add(new EntYbBlacklist { UserName = "listB", BlackName = "13800000000", Flag = 1 }));
             Assert.True(lists.Exists("buyer", 0));
             Assert.False(lists.Exists("buyer", 1));
             Assert.Equal("buyer", lists.GetDataSet("listA", 0).Tables[0].Rows.Cast<DataRow>().Single()["BlackName"]);
             Assert.Equal(0, lists.GetDataSet("listA", 5).Tables.Count);
             Assert.True(lists.Delete(new EntYbBlacklist { UserName = "listA", BlackName = "13800000000", Flag = 1 }));
             Assert.Empty(lists.GetDataSet("listA", 1).Tables[0].Rows);
+            Assert.Single(lists.GetDataSet("listB", 1).Tables[0].Rows);
         }
 
         [Fact]
@@ -146,6 +148,9 @@ namespace garsavan.Tests
             Assert.True(friends.Add(new EntYbFriendList { UserName = "friendA", FriendUserName = "friendB", FriendNickName = "B" }));
             Assert.True(friends.Update(new EntYbFriendList { UserName = "friendA", Memo = "school" }));
             Assert.Equal("school", friends.GetDataSet("select Memo from YbFriendList where UserName='friendA'").Tables[0].Rows[0][0]);
+            Assert.True(friends.Add(new EntYbFriendList { UserName = "friendA", FriendUserName = "friendC", FriendNickName = "C" }));
+            Assert.True(friends.Update(new EntYbFriendList { UserName = "friendA", FriendUserName = "friendB", FriendNickName = "Bee" }));
+            Assert.Equal(new object[] { "Bee", "C" }, friends.GetDataSet("select FriendNickName from YbFriendList where UserName='friendA' order by FriendUserName").Tables[0].Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
         [Fact]

@@ -35,6 +35,16 @@ namespace garsavan.Tests
         }
 
         [Fact]
+        public void ARememberedLoginStillChecksThePasswordInBothTiers()
+        {
+            Members.Register("remembered", "right");
+            Assert.Equal(0, users.UserLogin("remembered", "right", Members.Ticked, Members.Unticked));
+            Assert.Equal(1, users.UserLogin("remembered", "wrong", Members.Ticked, Members.Unticked));
+            Assert.Equal(1, ServerBLL.YbUserManager.UserLogin("remembered", "wrong", Members.Ticked, Members.Unticked));
+            Assert.Equal(0, users.UserLogin("remembered", "right", Members.Ticked, Members.Unticked));
+        }
+
+        [Fact]
         public void DoLoginChecksAMemberTheCallerHolds()
         {
             Members.Register("doLogin", "pw");

@@ -71,6 +71,34 @@ namespace garsavan.Tests
         }
 
         [Fact]
+        public void APhoneOrderForTwoTopUpsRecordsTheUnitPriceOnEachRow()
+        {
+            Shop("orderPair", 100);
+            EntYbOrder pair = Order("orderPair", "中国移动全国通用充话费50元", "13805720000", "5001");
+            pair.ChargeAmount = 2;
+            Assert.True(pub.AddOrder(pair));
+            Assert.Equal(1, Members.Money("orderPair"), 6);
+            Assert.Equal(new[] { 49.5, 49.5 }, Orders("orderPair").Cast<DataRow>().Select(r => Convert.ToDouble(r["DisCountCost"])));
+        }
+
+        [Fact]
+        public void AQqMembershipOrderIsChargedItsPrice()
+        {
+            Assert.True(new GameProductManager().Add(new EntYbGameProduct { ProductName = "QQ会员", FullcostPrice = 10, DiamondDisCountCost = 0.9, OnLine = 1 }));
+            Shop("orderQq", 20);
+            Assert.True(pub.AddOrder(Order("orderQq", "QQ会员包月", "10001", "5002")));
+            Assert.Equal(11, Members.Money("orderQq"), 6);
+        }
+
+        [Fact]
+        public void AGameCardOrderIsChargedItsPrice()
+        {
+            Shop("orderCard", 50);
+            Assert.True(pub.AddOrder(Order("orderCard", "游戏卡密魔兽世界A303058", "wowplayer", "5003")));
+            Assert.Equal(23, Members.Money("orderCard"), 6);
+        }
+
+        [Fact]
         public void ABlacklistedBuyerOrNumberIsNotCharged()
         {
             Shop("orderBlack", 100);

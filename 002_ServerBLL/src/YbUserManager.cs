@@ -37,12 +37,11 @@ namespace ServerBLL
                 userconf = new EntUserconfig();
             }
             string json = "";
-            // Saved credentials replace the entered ones whenever either the saved name or the
-            // saved password matches what was typed. For example, saved "a"/"x" with entered
-            // "a"/"y" logs in as "a"/"x".
+            // Saved credentials replace the entered ones only when both the saved name and the
+            // saved password match what was typed.
             if (userconf.UserName != "" && userconf.PassWord != "")
             {
-                if (userconf.UserName != username && userconf.PassWord != password)
+                if (userconf.UserName != username || userconf.PassWord != password)
                 {
                     //第三
                     json = Newtonsoft.Json.JsonConvert.SerializeObject(yu);

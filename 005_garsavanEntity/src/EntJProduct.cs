@@ -40,7 +40,7 @@ namespace garsavan.Entity
             {
                 if (isMeta && this.productCode != value)
                 {
-                    meta = new SqlMetaData("productCode", value, DbType.AnsiString, false);
+                    meta = new SqlMetaData("productCode", value, DbType.AnsiString, true);
                     AddToChangeProperty(meta);
                 }
                 this.productCode = value;

@@ -36,7 +36,7 @@ namespace garsavan.Entity
             {
                 if (isMeta && this.userName != value)
                 {
-                    meta = new SqlMetaData("userName", value, DbType.AnsiString, false);
+                    meta = new SqlMetaData("userName", value, DbType.AnsiString, true);
                     AddToChangeProperty(meta);
                 }
                 this.userName = value;

@@ -39,7 +39,7 @@ namespace garsavan.Entity
             {
                 if (isMeta && this.friendUserName != value)
                 {
-                    meta = new SqlMetaData("friendUserName", value, DbType.AnsiString, false);
+                    meta = new SqlMetaData("friendUserName", value, DbType.AnsiString, true);
                     AddToChangeProperty(meta);
                 }
                 this.friendUserName = value;

@@ -488,6 +488,7 @@ namespace garsavan.SqlServerDAL
                         BanlenceCost = Convert.ToDecimal(entGameProduct.FullcostPrice * entGameProduct.DiamondDisCountCost * entYbOrder.ChargeAmount);
                         break;
                     case 4:
+                    case 6:
                         BanlenceCost = Convert.ToDecimal(entYbOrder.DisCountCost);
                         break;
                     default:
@@ -531,7 +532,7 @@ namespace garsavan.SqlServerDAL
                 }
                 #endregion
                 #region 话费充值的业务逻辑
-                else if (entYbOrder.Types != 4 && entYbOrder.Types != 6)//如果是话费充值，先计算金额
+                else if (entYbOrder.Types != 3 && entYbOrder.Types != 4 && entYbOrder.Types != 6)//如果是话费充值，先计算金额
                 {
                     if (product == null)
                     {
@@ -542,7 +543,7 @@ namespace garsavan.SqlServerDAL
                     else
                     {
                         BanlenceCost = Convert.ToDecimal(product.DiamondDisCountCost * entYbOrder.ChargeAmount);
-                        entYbOrder.DisCountCost = product.DiamondDisCountCost;
+                        entYbOrder.DisCountCost = Convert.ToDouble(BanlenceCost);
                         entYbOrder.BuyMoney = entYbOrder.DisCountCost;
                     }
                 }

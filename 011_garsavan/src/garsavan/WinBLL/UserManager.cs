@@ -380,7 +380,7 @@ namespace garsavan.WinBLL
             string str;
             if (userconfig.UserName != "" && userconfig.PassWord != "")
             {
-                if (userconfig.UserName != username && userconfig.PassWord != password)
+                if (userconfig.UserName != username || userconfig.PassWord != password)
                 {
                     str = JsonConvert.SerializeObject(entUser);
 
