@@ -29,8 +29,8 @@ namespace garsavan.AccessDAL
 					new System.Data.OleDb.OleDbParameter("@PassWord", OleDbType.VarChar),
 					new System.Data.OleDb.OleDbParameter("@Amount", OleDbType.Decimal),
 					new System.Data.OleDb.OleDbParameter("@SendStatus", OleDbType.Integer),
-					new System.Data.OleDb.OleDbParameter("@SendTime", OleDbType.DBDate),
-					new System.Data.OleDb.OleDbParameter("@WriteTime", OleDbType.DBDate),
+					new System.Data.OleDb.OleDbParameter("@SendTime", OleDbType.Date),
+					new System.Data.OleDb.OleDbParameter("@WriteTime", OleDbType.Date),
 					new System.Data.OleDb.OleDbParameter("@BuyName", OleDbType.VarChar),
 					new System.Data.OleDb.OleDbParameter("@Num", OleDbType.Integer)};
 				parameters[0].Value = cardSendLog.OrderId;
@@ -78,6 +78,7 @@ namespace garsavan.AccessDAL
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
@@ -107,7 +108,7 @@ namespace garsavan.AccessDAL
 			}
 			catch
 			{
-
+				throw;
 			}
 		}
 		#endregion 增加 修改 删除
@@ -228,8 +229,8 @@ namespace garsavan.AccessDAL
 					new System.Data.OleDb.OleDbParameter("@PassWord", OleDbType.VarChar),
 					new System.Data.OleDb.OleDbParameter("@Amount", OleDbType.Decimal),
 					new System.Data.OleDb.OleDbParameter("@SendStatus", OleDbType.Integer),
-					new System.Data.OleDb.OleDbParameter("@SendTime", OleDbType.DBDate),
-					new System.Data.OleDb.OleDbParameter("@WriteTime", OleDbType.DBDate),
+					new System.Data.OleDb.OleDbParameter("@SendTime", OleDbType.Date),
+					new System.Data.OleDb.OleDbParameter("@WriteTime", OleDbType.Date),
 					new System.Data.OleDb.OleDbParameter("@BuyName", OleDbType.VarChar),
 					new System.Data.OleDb.OleDbParameter("@Num", OleDbType.Integer),
 					new System.Data.OleDb.OleDbParameter("@OrderId", OleDbType.VarChar)};
