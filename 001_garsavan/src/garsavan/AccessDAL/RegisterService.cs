@@ -307,7 +307,7 @@ namespace garsavan.AccessDAL
                         new OleDbParameter("@oldPassWord",OleDbType.VarChar)
 
                   };
-                prams[0].Value = register.CardName;
+                prams[0].Value = register.CardId;
 
                 byte[] bytesPassWord = AESEncryption.AESEncrypt(register.PassWord.Trim(), ConstsUtil.AesKey);
                 prams[1].Value = Convert.ToBase64String(bytesPassWord);
