@@ -43,6 +43,12 @@ namespace garsavan.Factory
         {
             // 尝试从缓存获取程序集
             var objAssembly = CacheAccess.GetFromCache("DAL");
+            if (objAssembly == null)
+            {
+                var cd = new CacheDependency(HttpContext.Current.Server.MapPath(@"Web.Config"));
+                objAssembly = ConfigurationManager.AppSettings["DAL"];
+                CacheAccess.SaveToCache("DAL", objAssembly, cd);
+            }
 
             // The full name is assembly name plus class name: with "Shop.DAL" and "YbUserDAL" it
             // becomes "Shop.DAL.YbUserDAL".
