@@ -235,7 +235,7 @@ namespace garsavan.InterFaceBLL
             sUrl += "&bill_id=" + bill_id;
             sUrl += "&bill_time=" + System.DateTime.Now.ToString("yyyyMMddHHmmss", System.Globalization.DateTimeFormatInfo.InvariantInfo);
             sUrl += "&supply_type=" + supply_type;
-            sUrl += "&supply_id="; ;
+            sUrl += "&supply_id=" + supply_id;
             sUrl += "&product_code=" + product_code;
             sUrl += "&product_num=" + product_num;
             sUrl += "&time_stamp=" + System.DateTime.Now.ToString("yyyyMMddHHmmss", System.Globalization.DateTimeFormatInfo.InvariantInfo);
