@@ -187,7 +187,7 @@ namespace garsavan.InterFaceBLL
                 + game_area.Trim() + game_server.Trim()+ConfigurationManager.AppSettings["KeyStr"].ToString()).ToUpper();
             
             string url = "http://esales1.ofcard.com:8088/onlineorder.do?userid=" + OfUserName + "&userpws=" + OfPassWord + "&cardid=" + cardid + "&cardnum=" + cardnum +
-                        "&sporder_id=" + orderid + "&sporder_time=" + sporder_time + "&game_userid=" + UrlDecode(game_userid.Trim()) + "&game_area=" + UrlDecode(game_area.Trim()) + "&game_srv=" + UrlDecode(game_server.Trim()) +
+                        "&sporder_id=" + orderid + "&sporder_time=" + sporder_time + "&game_userid=" + HttpUtility.UrlEncode(game_userid.Trim(), System.Text.Encoding.GetEncoding("GB2312")) + "&game_area=" + HttpUtility.UrlEncode(game_area.Trim(), System.Text.Encoding.GetEncoding("GB2312")) + "&game_srv=" + HttpUtility.UrlEncode(game_server.Trim(), System.Text.Encoding.GetEncoding("GB2312")) +
                         "&md5_str=" + md5_str + "&version=4.0";//客户发送包的URL地址，如果是系统卡的话，中间参数可以为空
 
             string poststr = url;

@@ -2,7 +2,8 @@
 // on this machine. JunWang and TianYu reach it through their URL settings; OfCard, Tencent and
 // 19pay, whose hosts the code names, through the calling process's proxy setting, so it also takes
 // absolute-form request lines. It checks each request's signature with the keys of its own config,
-// serves a small catalogue, keeps the orders it takes and answers their queries from them.
+// serves a small catalogue, keeps the orders it takes and answers their queries from them. Query
+// values are read as GB2312, the suppliers' own encoding.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -58,7 +59,7 @@ namespace garsavan.Stubs
             {
                 int eq = pair.IndexOf('=');
                 if (eq > 0)
-                    q[pair.Substring(0, eq)] = Uri.UnescapeDataString(pair.Substring(eq + 1));
+                    q[pair.Substring(0, eq)] = HttpUtility.UrlDecode(pair.Substring(eq + 1), gb2312);
             }
             string query = Uri.UnescapeDataString(rawQuery);
             switch (path)
