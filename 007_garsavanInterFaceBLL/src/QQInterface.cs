@@ -22,7 +22,7 @@ namespace garsavan.InterFaceBLL
         /// <returns>充值结果</returns>
         public string QQBusiness(string in_acct, int num,int chargetype)
         {
-            string orderid = DateTime.Now.ToString("yyyyMMdd-001307-HHmmss"+Util.RandomInStrLower(4,1), System.Globalization.DateTimeFormatInfo.InvariantInfo);
+            string orderid = DateTime.Now.ToString("yyyyMMdd-001307-HHmmss", System.Globalization.DateTimeFormatInfo.InvariantInfo) + Util.RandomInStrLower(4,1);
             if (chargetype == 21) //Q币慢充
             {
                 return PostTencentQd(orderid, in_acct, num.ToString());
@@ -97,7 +97,8 @@ namespace garsavan.InterFaceBLL
                 string status = Util.GetPost(postUrl).Trim(); //讲充值信息发送
                 //获取ret=的内容 并返回
 
-                string result = status.Substring(status.IndexOf("ret=") + 4, 1);
+                int retPos = status.IndexOf("ret=");
+                string result = retPos < 0 ? "Error" : status.Substring(retPos + 4, 1);
                 return result;
 
             }
@@ -136,7 +137,8 @@ namespace garsavan.InterFaceBLL
             {
                 string status = Util.GetPost(postUrl).Trim(); //讲充值信息发送
                 //获取ret=的内容 并返回
-                string result = status.Substring(status.IndexOf("ret=") + 4, 1);
+                int retPos = status.IndexOf("ret=");
+                string result = retPos < 0 ? "Error" : status.Substring(retPos + 4, 1);
                 return result;
 
             }
