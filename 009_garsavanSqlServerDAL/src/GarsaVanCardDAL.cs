@@ -50,7 +50,7 @@ namespace garsavan.SqlServerDAL
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                 {
-                    if (ds.Tables[0].Rows[i]["CardNo"] != null)
+                    if (!Convert.IsDBNull(ds.Tables[0].Rows[i]["CardNo"]))
                     {
                         try
                         {
@@ -71,7 +71,7 @@ namespace garsavan.SqlServerDAL
                         
                         
                     }
-                    if (ds.Tables[0].Rows[i]["PassWord"] != null)
+                    if (!Convert.IsDBNull(ds.Tables[0].Rows[i]["PassWord"]))
                     {
                         byte[] c = Convert.FromBase64String(ds.Tables[0].Rows[i]["PassWord"].ToString());
                         byte[] b = AESEncryption.AESDecrypt(c, ConstsUtil.AesKey);
