@@ -704,6 +704,7 @@ namespace garsavan.SqlServerDAL
             {
                 DbHelper db = new DbHelper();
                 db.Dispose(); ;
+                throw;
             }
             if (dt != null && dt.Rows[0] != null)
             {
