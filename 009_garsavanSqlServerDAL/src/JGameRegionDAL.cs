@@ -193,6 +193,7 @@ namespace garsavan.SqlServerDAL
 			try {
                 ds = DbHelper.GetDataTable(strSql.ToString(), DbHelper.CreateParameter(parmes));
 			} catch {
+                throw;
             }
 			if(ds!=null&&ds.Rows.Count>0)
 			{
@@ -373,6 +374,7 @@ namespace garsavan.SqlServerDAL
             }
             catch
             {
+                throw;
             }
             if (ds == null)
             {
@@ -434,6 +436,7 @@ namespace garsavan.SqlServerDAL
             }
             catch
             {
+                throw;
             }
 
             if (ds != null && ds.Rows.Count > 0)
@@ -499,8 +502,11 @@ namespace garsavan.SqlServerDAL
             int count = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from JGameRegion ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             System.Data.DataTable ds = null;
             try
             {
@@ -508,6 +514,7 @@ namespace garsavan.SqlServerDAL
             }
             catch
             {
+                throw;
             }
             if (ds != null)
             {
