@@ -535,6 +535,7 @@ namespace garsavan.SqlServerDAL
             }
             catch
             {
+                throw;
             }
             if (dt != null && dt.Rows[0] != null)
             {
