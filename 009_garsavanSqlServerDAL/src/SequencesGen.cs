@@ -22,10 +22,12 @@ namespace garsavan.SqlServerDAL
         /// <returns></returns>
         static public string GetNextId(string TableName, string Time, string FieldName)
         {
-            if (!SyncLocks.ContainsKey(TableName))
+            lock (SyncLocks.SyncRoot)
             {
-                SyncLocks.Add(TableName, TableName);
-
+                if (!SyncLocks.ContainsKey(TableName))
+                {
+                    SyncLocks.Add(TableName, TableName);
+                }
             }
             long nextValue = 0;
             lock (SyncLocks[TableName])
