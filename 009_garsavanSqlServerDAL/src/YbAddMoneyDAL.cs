@@ -488,8 +488,11 @@ using System;
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbAddMoney ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
             try
             {
