@@ -409,8 +409,11 @@ namespace garsavan.SqlServerDAL
             int iReturn = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbAdminSysFun ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             System.Data.DataTable dt = null;
             try
             {
