@@ -502,7 +502,10 @@ namespace garsavan.SqlServerDAL
             int val = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbAffiche ");
-            strSql.Append(" where ");
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+            }
 
             strSql.Append(string.Format("{0}", strFilter));
             DataTable dt = null;
