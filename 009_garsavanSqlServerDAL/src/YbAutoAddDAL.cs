@@ -517,9 +517,12 @@ List<SqlMetaData> ParamList = new List<SqlMetaData>() {
             int record = 0;
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select Count(*) from YbAutoAdd ");
+			if (!string.IsNullOrEmpty(strFilter))
+			{
 			strSql.Append(" where ");
 			
 			strSql.Append(string.Format("{0}",strFilter));
+			}
 
             DataTable dt = null;
             try
