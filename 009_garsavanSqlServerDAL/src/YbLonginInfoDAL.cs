@@ -150,6 +150,7 @@ namespace garsavan.SqlServerDAL
 			}
 			catch (Exception ex)
 			{
+				throw;
 			}
 			if(dt != null && dt.Rows.Count > 0)
 			{
@@ -380,6 +381,7 @@ namespace garsavan.SqlServerDAL
 			}
 			catch (Exception ex)
 			{
+				throw;
 			}
 			if(dt!=null && dt.Rows[0]!= null)
 			{
