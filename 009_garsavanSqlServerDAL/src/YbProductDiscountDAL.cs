@@ -77,7 +77,7 @@ namespace garsavan.SqlServerDAL
 		/// </summary>
         public bool Update(EntYbProductDiscount entity)
 		{
-            bool _rntVlue = true;
+            bool _rntVlue = false;
             string strSql = string.Empty;
             List<SqlMetaData> arr = entity.ChangeProperty;
             DbParameter[] parameters = null;
@@ -105,7 +105,7 @@ namespace garsavan.SqlServerDAL
 		/// </summary>
         public bool Delete(EntYbProductDiscount entity)
 		{
-            bool _rntVlue = true;
+            bool _rntVlue = false;
             string strSql = string.Empty;
             List<SqlMetaData> arr = entity.ChangeProperty;
             DbParameter[] parameters = null;
