@@ -87,7 +87,7 @@ namespace garsavan.SqlServerDAL
         /// </summary>
         public bool Update(EntYbProductType entity)
         {
-            bool bRet = true;
+            bool bRet = false;
             string strSql = string.Empty;
             List<SqlMetaData> lstModifyFilds = entity.ChangeProperty;
             DbParameter[] parameters = null;
@@ -175,6 +175,7 @@ namespace garsavan.SqlServerDAL
             {
                 DbHelper dbHelper = new DbHelper();
                 dbHelper.Dispose();
+                throw;
             }
             if ((dt != null) && (dt.Rows.Count > 0))
             {
@@ -360,6 +361,7 @@ namespace garsavan.SqlServerDAL
             {
                 DbHelper dbHelper = new DbHelper();
                 dbHelper.Dispose();
+                throw;
             }
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -468,6 +470,7 @@ namespace garsavan.SqlServerDAL
             {
                 DbHelper dbHelper = new DbHelper();
                 dbHelper.Dispose();
+                throw;
             }
             if (dt != null)
             {
