@@ -1008,8 +1008,11 @@ namespace garsavan.SqlServerDAL
             int returnValue = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbShopParameter ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
 
             DataTable dt = null;
             try
@@ -1024,6 +1027,7 @@ namespace garsavan.SqlServerDAL
                 using (DbHelper dbhelper = new DbHelper())
                 {
                 }
+                throw;
             }
 
             if (dt != null && dt.Rows[0] != null)
