@@ -102,6 +102,10 @@ namespace garsavan.SqlServerDAL
                         blnResult = true;
 
                     }
+                    else
+                    {
+                        blnResult = false;
+                    }
                 }
                 catch
                 {
@@ -497,8 +501,11 @@ namespace garsavan.SqlServerDAL
             int iCount = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbSysFun ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable recDta = null;
             try
             {
