@@ -458,8 +458,11 @@ namespace garsavan.SqlServerDAL
 			int intCount = 0;
 			StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbTaobao ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
 			
             DataTable dt = null;
             try
