@@ -110,7 +110,7 @@ namespace garsavan.SqlServerDAL
         public bool Update(EntYbTrustUser entity)
         {
 
-            bool flag = true;
+            bool flag = false;
             string strSql=string.Empty;
             List<SqlMetaData> lstParm = entity.ChangeProperty;
             DbParameter[] Parms = null;
@@ -148,7 +148,7 @@ namespace garsavan.SqlServerDAL
         public bool Delete(EntYbTrustUser entity)
         {
 
-            bool flag = true;
+            bool flag = false;
             string strSql = string.Empty;
             List<SqlMetaData> lstParm = entity.ChangeProperty;
             DbParameter[] Parms = null;
