@@ -525,8 +525,11 @@ namespace garsavan.SqlServerDAL
             int intResult = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbUser ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dtTb = null;
             try
             {
