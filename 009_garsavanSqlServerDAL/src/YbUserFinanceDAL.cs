@@ -573,8 +573,11 @@ namespace garsavan.SqlServerDAL
             int rCount = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbUserFinance ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
             try
             {
