@@ -476,6 +476,7 @@ namespace garsavan.SqlServerDAL
 			catch
 			{
 				(new DbHelper()).Dispose();
+				throw;
 			}
 			if (daCount != null && daCount.Rows[0] != null)
 			{
