@@ -504,8 +504,11 @@ namespace garsavan.SqlServerDAL
             int result=0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbVipIntegral ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
             try
             {
@@ -513,6 +516,7 @@ namespace garsavan.SqlServerDAL
             }
             catch
             {
+                throw;
             }
             if (dt != null && dt.Rows[0] != null)
             {
