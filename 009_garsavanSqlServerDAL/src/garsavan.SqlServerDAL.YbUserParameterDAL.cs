@@ -87,7 +87,7 @@ namespace garsavan.SqlServerDAL
         /// </summary> 
         public  bool Update(EntYbUserParameter entity)
         {
-            bool res = true;
+            bool res = false;
             string strSQL = string.Empty;
 
             if (entity.ChangeProperty != null)
@@ -121,7 +121,7 @@ namespace garsavan.SqlServerDAL
         /// </summary> 
         public bool Delete(EntYbUserParameter entity)
         {
-            bool res = true;
+            bool res = false;
             string strSQL = string.Empty;
 
             if (entity.ChangeProperty != null)
