@@ -35,6 +35,7 @@ namespace garsavan.Utility
                 // This overwrites the response's own cookie collection with the container's copy
                 // for the request address; only the returned container is used afterwards.
                 response1.Cookies = cookies.GetCookies(request1.RequestUri);
+                response1.Close();
                 return cookies;
             }
             catch (Exception e)
