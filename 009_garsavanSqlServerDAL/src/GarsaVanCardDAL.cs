@@ -526,8 +526,11 @@ namespace garsavan.SqlServerDAL
             int intCount = 0;
             StringBuilder sql = new StringBuilder();
             sql.Append("select Count(*) from GarsaVanCard ");
-            sql.Append(" where ");
-            sql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                sql.Append(" where ");
+                sql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
             try
             {

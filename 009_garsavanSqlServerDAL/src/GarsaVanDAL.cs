@@ -691,8 +691,11 @@ namespace garsavan.SqlServerDAL
             int value = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from GarsaVan ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
             try
             {

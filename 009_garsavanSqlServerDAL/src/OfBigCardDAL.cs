@@ -432,8 +432,11 @@ namespace garsavan.SqlServerDAL
             int iRet = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from OfBigCard ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
             try
             {

@@ -644,8 +644,11 @@ namespace garsavan.SqlServerDAL
             #region  SQL 文本格式
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from Ofsmallcard ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             #endregion
 
             #region execute sql of [select] to HandleData

@@ -468,8 +468,11 @@ namespace garsavan.SqlServerDAL
             count = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbAutoAddMoney ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dataTable = null;
             try
             {

@@ -363,8 +363,11 @@ namespace garsavan.SqlServerDAL
 			int int_get=0;
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select Count(*) from YbBalance ");
-			strSql.Append(" where ");
-			strSql.Append(string.Format("{0}",strFilter));
+			if (!string.IsNullOrEmpty(strFilter))
+			{
+				strSql.Append(" where ");
+				strSql.Append(string.Format("{0}",strFilter));
+			}
 			DataTable dt=null;
 			try
 			{

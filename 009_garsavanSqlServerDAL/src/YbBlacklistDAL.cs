@@ -429,8 +429,11 @@ namespace garsavan.SqlServerDAL
             int ret = 0;
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select Count(*) from YbBlacklist ");
-			strSql.Append(" where ");
-			strSql.Append(string.Format("{0}",strFilter));
+			if (!string.IsNullOrEmpty(strFilter))
+			{
+				strSql.Append(" where ");
+				strSql.Append(string.Format("{0}",strFilter));
+			}
 
 			DataTable dt = null;
 			try

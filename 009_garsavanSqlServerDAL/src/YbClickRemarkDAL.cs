@@ -433,8 +433,11 @@ namespace garsavan.SqlServerDAL
             int iResult = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbClickRemark ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable ds = null;
             try
             {

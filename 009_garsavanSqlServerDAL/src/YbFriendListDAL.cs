@@ -467,8 +467,11 @@ namespace garsavan.SqlServerDAL
             int recordCount = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbFriendList ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt=null;
 			try
 			{

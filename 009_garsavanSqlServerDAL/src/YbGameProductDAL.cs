@@ -728,8 +728,11 @@ namespace garsavan.SqlServerDAL
             int count = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbGameProduct ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable table = null;
             try
             {

@@ -413,8 +413,11 @@ namespace garsavan.SqlServerDAL
             int recordCount = 0;
             StringBuilder strSqlCtrl = new StringBuilder();
             strSqlCtrl.Append("select Count(*) from YbGameType ");
-            strSqlCtrl.Append(" where ");
-            strSqlCtrl.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSqlCtrl.Append(" where ");
+                strSqlCtrl.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;//数据表
 
             try

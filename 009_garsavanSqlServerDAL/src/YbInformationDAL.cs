@@ -453,8 +453,11 @@ List<SqlMetaData> spars=new List<SqlMetaData>()
             int result = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbInformation ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable ds = null;
             try
             {

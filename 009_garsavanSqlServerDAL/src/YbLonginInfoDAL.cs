@@ -372,8 +372,11 @@ namespace garsavan.SqlServerDAL
 			int result = 0;
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select Count(*) from YbLonginInfo ");
-			strSql.Append(" where ");
-			strSql.Append(string.Format("{0}",strFilter));			
+			if (!string.IsNullOrEmpty(strFilter))
+			{
+				strSql.Append(" where ");
+				strSql.Append(string.Format("{0}",strFilter));			
+			}
 			DataTable dt = null;
 			try
 			{

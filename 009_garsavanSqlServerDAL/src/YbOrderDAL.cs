@@ -1148,8 +1148,11 @@ namespace garsavan.SqlServerDAL
             int totalCount = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbOrder ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
             try
             {

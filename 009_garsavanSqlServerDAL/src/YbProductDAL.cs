@@ -631,8 +631,11 @@ orderId,Id,ProductId,ProductName,Area,Cost,BuyPrice,OperatorName,DiamondDisCount
             int result = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbProduct ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             System.Data.DataTable dt = null;
             try
             {

@@ -425,8 +425,11 @@ namespace garsavan.SqlServerDAL
             int rnt = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbProductDiscount ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
 
             DataTable dt = null;
             try

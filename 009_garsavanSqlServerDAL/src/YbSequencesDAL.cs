@@ -403,8 +403,11 @@ SqlParames[0].ColValue = TableName;
 	     int returnValue=0;
             StringBuilder strSql = new StringBuilder();
 			strSql.Append("select Count(*) from Sequences ");
-			strSql.Append(" where ");
-			strSql.Append(string.Format("{0}", strFilter));
+			if (!string.IsNullOrEmpty(strFilter))
+			{
+				strSql.Append(" where ");
+				strSql.Append(string.Format("{0}", strFilter));
+			}
 			DataTable objValue = null;
 			try
 			{

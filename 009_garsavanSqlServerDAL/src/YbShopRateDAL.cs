@@ -407,8 +407,11 @@ namespace garsavan.SqlServerDAL
             int result = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbShopRate ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
 
             DataTable dataTable = null;
             try

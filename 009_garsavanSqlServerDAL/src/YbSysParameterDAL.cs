@@ -583,8 +583,11 @@ namespace garsavan.SqlServerDAL
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbSysParameter ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
 
             DataTable dt = null;
             try

@@ -395,8 +395,11 @@ namespace garsavan.SqlServerDAL
             int rs=0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbTrustServe ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
 			try
 			{

@@ -516,8 +516,11 @@ namespace garsavan.SqlServerDAL
             int iRecordCount = 0;
             StringBuilder strSql=new StringBuilder();
             strSql.Append("select Count(*) from YbTrustUser ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable ds = null;
 
             try

@@ -390,8 +390,11 @@ namespace garsavan.SqlServerDAL
 			int int_get=0;
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select Count(*) from YbUserFavor ");
-			strSql.Append(" where ");
-			strSql.Append(string.Format("{0}",strFilter));
+			if (!string.IsNullOrEmpty(strFilter))
+			{
+				strSql.Append(" where ");
+				strSql.Append(string.Format("{0}",strFilter));
+			}
 			DataTable dt=null;
 			try
 			{

@@ -465,8 +465,11 @@ namespace garsavan.SqlServerDAL
 			int iCount = 0;
 			StringBuilder strSql = new StringBuilder();
 			strSql.Append("select Count(*) from YbUserType ");
-			strSql.Append(" where ");
-			strSql.Append(string.Format("{0}", strFilter));
+			if (!string.IsNullOrEmpty(strFilter))
+			{
+				strSql.Append(" where ");
+				strSql.Append(string.Format("{0}", strFilter));
+			}
 			DataTable daCount = null;
 			try
 			{

@@ -402,8 +402,11 @@ namespace garsavan.SqlServerDAL
             int returnValue = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from YbYouA ");
-            strSql.Append(" where ");
-            strSql.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                strSql.Append(" where ");
+                strSql.Append(string.Format("{0}", strFilter));
+            }
             DataTable dt = null;
             try
             {

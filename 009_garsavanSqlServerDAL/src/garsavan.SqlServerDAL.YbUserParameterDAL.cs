@@ -479,8 +479,11 @@ namespace garsavan.SqlServerDAL
             int intCount = 0;
             StringBuilder SQL = new StringBuilder();
             SQL.Append("select Count(*) from YbUserParameter ");
-            SQL.Append(" where ");
-            SQL.Append(string.Format("{0}", strFilter));
+            if (!string.IsNullOrEmpty(strFilter))
+            {
+                SQL.Append(" where ");
+                SQL.Append(string.Format("{0}", strFilter));
+            }
 
             DataTable dt = null;
             try
