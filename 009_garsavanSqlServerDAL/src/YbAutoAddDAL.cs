@@ -89,7 +89,7 @@ namespace garsavan.SqlServerDAL
 		public bool Update(EntYbAutoAdd entity)
 		{
              
-            bool result = true;
+            bool result = false;
             string command = string.Empty;
             List<SqlMetaData> changeProperty = entity.ChangeProperty;
             DbParameter[] param = null;
@@ -124,7 +124,7 @@ namespace garsavan.SqlServerDAL
 		/// </summary>
 		public bool Delete(EntYbAutoAdd entity)
 		{
-            bool result = true;
+            bool result = false;
             string command = string.Empty;
             List<SqlMetaData> changeProperty = entity.ChangeProperty;
             DbParameter[] param = null;

@@ -68,7 +68,7 @@ namespace garsavan.SqlServerDAL
         /// </summary>
         public bool Update(EntYbCardType entity)
         {
-            bool retBoolValue = true;
+            bool retBoolValue = false;
             string strSQL = string.Empty;
             List<SqlMetaData> lstmeta =  entity.ChangeProperty;
             DbParameter [] dbParams = null;
@@ -99,7 +99,7 @@ namespace garsavan.SqlServerDAL
         /// </summary>
         public bool Delete(EntYbCardType entity)
         {
-            bool retBoolValue = true;
+            bool retBoolValue = false;
             string strSQL = string.Empty;
             List<SqlMetaData> lstmeta = entity.ChangeProperty;
             DbParameter[] dbParams = null;

@@ -119,7 +119,7 @@ namespace garsavan.SqlServerDAL
         /// </summary>
         public bool Delete(EntYbProductType entity)
         {
-            bool bRet = true;
+            bool bRet = false;
             string strSql = string.Empty;
             List<SqlMetaData> lstModifyFilds = entity.ChangeProperty;
             DbParameter[] parameters = null;

@@ -113,7 +113,7 @@ namespace garsavan.SqlServerDAL
 		/// </summary>
 		public bool Update(EntYbSequences entity)
 		{
-			bool bReturnValue = true;
+			bool bReturnValue = false;
             string strSql = string.Empty;
             List<SqlMetaData> changeProperty = entity.ChangeProperty;
 			DbParameter[] pTemp=null;
@@ -142,7 +142,7 @@ namespace garsavan.SqlServerDAL
 		/// </summary>
 		public bool Delete(EntYbSequences entity)
 		{
-			bool bReturnValue = true;
+			bool bReturnValue = false;
             string strSql = string.Empty;
             List<SqlMetaData> changeProperty = entity.ChangeProperty;
 			DbParameter[] pTemp=null;

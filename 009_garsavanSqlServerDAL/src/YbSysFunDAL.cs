@@ -126,7 +126,7 @@ namespace garsavan.SqlServerDAL
         /// </summary>
         public bool Delete(garsavan.Entity.EntYbSysFun entity)
         {
-            bool blnResult = true;
+            bool blnResult = false;
             string strSql = string.Empty;
             List<SqlMetaData> lstPara = entity.ChangeProperty;
             DbParameter[] param = null ;
