@@ -29,7 +29,7 @@ namespace garsavan.AccessDAL
 					new OleDbParameter("@BuyName",OleDbType.VarChar),
 					new OleDbParameter("@ConfirmUrl",OleDbType.VarChar),
 					new OleDbParameter("@WuLiuUrl",OleDbType.VarChar),
-					new OleDbParameter("@CreateDate",OleDbType.DBDate)};
+					new OleDbParameter("@CreateDate",OleDbType.Date)};
 
                 par[0].Value = entity.OrderId;
                 par[1].Value = entity.Title;
@@ -68,7 +68,7 @@ namespace garsavan.AccessDAL
 					new OleDbParameter("@BuyName",OleDbType.VarChar),
 					new OleDbParameter("@ConfirmUrl",OleDbType.VarChar),
 					new OleDbParameter("@WuLiuUrl",OleDbType.VarChar),
-					new OleDbParameter("@CreateDate",OleDbType.DBDate)};
+					new OleDbParameter("@CreateDate",OleDbType.Date)};
 
                 parms[0].Value = autoOrder.OrderId;
                 parms[1].Value = autoOrder.Title;
@@ -151,7 +151,7 @@ namespace garsavan.AccessDAL
 					new OleDbParameter("@BuyName",OleDbType.VarChar),
 					new OleDbParameter("@ConfirmUrl",OleDbType.VarChar),
                     new OleDbParameter("@WuLiuUrl",OleDbType.VarChar),
-                    new OleDbParameter("@CreateDate",OleDbType.DBDate),
+                    new OleDbParameter("@CreateDate",OleDbType.Date),
 					new OleDbParameter("@OrderId",OleDbType.VarChar)};
                 parms[0].Value = autoOrder.Title;
                 parms[1].Value = autoOrder.BuyName;

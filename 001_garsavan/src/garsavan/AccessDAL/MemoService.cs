@@ -31,7 +31,7 @@ namespace garsavan.AccessDAL
                     new OleDbParameter("@Title", OleDbType.VarChar),
 					new OleDbParameter("@Contexts", OleDbType.VarChar),
                     new OleDbParameter("@UseDate", OleDbType.DBDate),
-                    new OleDbParameter("@CreateDate", OleDbType.DBDate),
+                    new OleDbParameter("@CreateDate", OleDbType.Date),
 					new OleDbParameter("@UserName", OleDbType.VarChar)};
 
                 parms[0].Value = memo.Title;
@@ -109,7 +109,7 @@ namespace garsavan.AccessDAL
                     new OleDbParameter("@newTitle",OleDbType.VarChar),
 					new OleDbParameter("@Contexts",OleDbType.VarChar),
 					new OleDbParameter("@UseDate",OleDbType.DBDate),
-					new OleDbParameter("@CreateDate",OleDbType.DBDate),
+					new OleDbParameter("@CreateDate",OleDbType.Date),
 					new OleDbParameter("@UserName",OleDbType.VarChar), 
 					new OleDbParameter("@Title",OleDbType.VarChar)};
 

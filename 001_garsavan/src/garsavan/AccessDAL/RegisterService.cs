@@ -36,7 +36,7 @@ namespace garsavan.AccessDAL
                              new OleDbParameter("@CardNum",OleDbType.VarChar),
                              new OleDbParameter("@Amount",OleDbType.Decimal),
                              new OleDbParameter("@CardStatus",OleDbType.Integer),
-                             new OleDbParameter("@WriteTime",OleDbType.DBDate)
+                             new OleDbParameter("@WriteTime",OleDbType.Date)
                              };
 
                         values[0].Value = register.CardName;
@@ -88,7 +88,7 @@ namespace garsavan.AccessDAL
                              new OleDbParameter("@CardNum",OleDbType.VarChar),
                              new OleDbParameter("@Amount",OleDbType.Decimal),
                              new OleDbParameter("@CardStatus",OleDbType.Integer),
-                             new OleDbParameter("@WriteTime",OleDbType.DBDate),
+                             new OleDbParameter("@WriteTime",OleDbType.Date),
                                      new OleDbParameter("@EndTime",OleDbType.DBDate)
                              };
                         values[0].Value = register.CardName;
@@ -125,7 +125,7 @@ namespace garsavan.AccessDAL
                              new OleDbParameter("@CardNum",OleDbType.VarChar),
                              new OleDbParameter("@Amount",OleDbType.Decimal),
                              new OleDbParameter("@CardStatus",OleDbType.Integer),
-                             new OleDbParameter("@WriteTime",OleDbType.DBDate),
+                             new OleDbParameter("@WriteTime",OleDbType.Date),
                                      new OleDbParameter("@EndTime",OleDbType.DBDate)
                      };
                 values[0].Value = register.CardName;
@@ -212,7 +212,7 @@ namespace garsavan.AccessDAL
                                           new OleDbParameter("@CardNum",OleDbType.VarChar),
                                           new OleDbParameter("@Amount",OleDbType.Decimal),
                                           new OleDbParameter("@CardStatus",OleDbType.Integer),
-                                          new OleDbParameter("@WriteTime",OleDbType.DBDate)
+                                          new OleDbParameter("@WriteTime",OleDbType.Date)
                                          };
                 prams[0].Value = register.CardName;
                 prams[1].Value = register.CardId;
@@ -301,7 +301,7 @@ namespace garsavan.AccessDAL
                       new OleDbParameter("@CardNum",OleDbType.VarChar),
                       new OleDbParameter("@Amount",OleDbType.Decimal),
                       new OleDbParameter("@CardStatus",OleDbType.Integer),
-                      new OleDbParameter("@WriteTime",OleDbType.DBDate),
+                      new OleDbParameter("@WriteTime",OleDbType.Date),
                         new OleDbParameter("@oldCardName",OleDbType.VarChar),
                         new OleDbParameter("@oldCardNum",OleDbType.VarChar),
                         new OleDbParameter("@oldPassWord",OleDbType.VarChar)
@@ -565,7 +565,7 @@ namespace garsavan.AccessDAL
                       new OleDbParameter("@CardNum",OleDbType.VarChar),
                       new OleDbParameter("@Amount",OleDbType.Decimal),
                       new OleDbParameter("@CardStatus",OleDbType.Integer),
-                      new OleDbParameter("@WriteTime",OleDbType.DBDate),
+                      new OleDbParameter("@WriteTime",OleDbType.Date),
                         new OleDbParameter("@oldCardId",OleDbType.VarChar),
                         new OleDbParameter("@oldCardNum",OleDbType.VarChar),
                         new OleDbParameter("@oldPassWord",OleDbType.VarChar)
