@@ -205,15 +205,17 @@ namespace garsavan.InterFaceBLL
                     "&region_id={7}&server_id={8}&charge_account={9}&time_stamp={10}"; ;
 
             string sTime = System.DateTime.Now.ToString("yyyyMMddHHmmss", System.Globalization.DateTimeFormatInfo.InvariantInfo); 
+            string sQuery = string.Format(sUrl, this.UserName, bill_id, sTime, supply_type, supply_id, product_code, product_num,
+                this.UrlEncode(region_id), this.UrlEncode(server_id), this.UrlEncode(charge_account), sTime);
             sUrl = string.Format(sUrl, this.UserName, bill_id, sTime, supply_type, supply_id, product_code, product_num,
                 region_id, server_id, charge_account, sTime);
 
             //签名串, 必需经过md5加密 
             string sSign = MD5Encrypt(sUrl + "|||" + this.PassWord).ToLower();
             //完整URL
-            string sPostUrl = JunWangURL + "Service/Charge/Submit.aspx?" + sUrl + "&sign=" + sSign;
+            string sPostUrl = JunWangURL + "Service/Charge/Submit.aspx?" + sQuery + "&sign=" + sSign;
             //标准CB-XML流输出
-            string sPostData = Util.GetPost(this.UrlDecode(sPostUrl)).Trim();
+            string sPostData = Util.GetPost(sPostUrl).Trim();
                        
             return sPostData;
 
@@ -314,6 +316,11 @@ namespace garsavan.InterFaceBLL
         {
             return HttpUtility.UrlDecode(str, System.Text.Encoding.GetEncoding("GB2312"));
 
+        }
+
+        private string UrlEncode(string str)
+        {
+            return HttpUtility.UrlEncode(str, System.Text.Encoding.GetEncoding("GB2312"));
         }
         #endregion
        

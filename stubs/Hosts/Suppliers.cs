@@ -61,7 +61,7 @@ namespace garsavan.Stubs
                 if (eq > 0)
                     q[pair.Substring(0, eq)] = HttpUtility.UrlDecode(pair.Substring(eq + 1), gb2312);
             }
-            string query = Uri.UnescapeDataString(rawQuery);
+            string query = HttpUtility.UrlDecode(rawQuery, gb2312);
             switch (path)
             {
                 case "/querybigcard.do": return OfBigCards();
