@@ -108,6 +108,7 @@ namespace garsavan.AccessDAL
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -128,6 +129,7 @@ namespace garsavan.AccessDAL
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -163,6 +165,7 @@ namespace garsavan.AccessDAL
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

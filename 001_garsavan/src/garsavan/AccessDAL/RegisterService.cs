@@ -280,7 +280,7 @@ namespace garsavan.AccessDAL
             }
             catch (Exception ex)
             {
-
+                throw;
             }          
         }
         /// <summary>
