@@ -222,6 +222,8 @@ namespace garsavan.Tests
             Assert.Equal("true", pub.DoTrust(new EntYbTrustUser { UserName = "truster", Num = 1, Flag = 1, EndDate = signed.EndDate }, 1));
             Assert.Equal(DateTime.Now.AddDays(62).Date, trust.GetEntity("truster", 1).EndDate.Date);
             Assert.Equal("notmoney", pub.DoTrust(new EntYbTrustUser { UserName = "truster", Num = 1, Flag = 1 }, 1));
+            Assert.False(trust.Update(new EntYbTrustUser { UserName = "nobody", Flag = 1, Num = 2 }));
+            Assert.False(trust.Delete(new EntYbTrustUser { UserName = "nobody", Flag = 1 }));
         }
 
         [Fact]

@@ -48,6 +48,7 @@ namespace garsavan.Tests
             Assert.Equal("A303059", jw.DownProduct("0").Rows[1]["product_code"]);
             Assert.StartsWith("ret_code=0", jw.SumbitGameOrder("JW-1", 0, "1", "A303058", 1, "R1", "S1", "player", "30"));
             Assert.Contains("charged player", jw.QueryGameOrder("JW-1"));
+            Assert.StartsWith("ret_code=0", jw.SumbitGameOrder("JW-3", 0, "1", "A303058", 1, "一区", "烈焰", "玩家 一号", "30"));
             Assert.Contains("card_no_data=JW", jw.FetchCardOrder("JW-2", 1, 1, "A303058", 1));
             Assert.Contains("state=JW", jw.QueryCardOrder("JW-2"));
         }

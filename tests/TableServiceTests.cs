@@ -53,7 +53,7 @@ namespace garsavan.Tests
 
         /// <summary>
         /// The remote objects no manager names: each adds a record, counts, lists and pages it,
-        /// changes and deletes it.
+        /// changes and deletes it; a missing row is neither changed nor deleted.
         /// </summary>
         [Fact]
         public void EveryUnnamedRemoteObjectKeepsItsTable()
@@ -74,6 +74,7 @@ namespace garsavan.Tests
                 string where = "1=1";
                 Assert.True((bool)type.GetMethod("Add").Invoke(remote, new object[] { entity }), name + " Add");
                 Assert.True((int)type.GetMethod("GetRecordCount").Invoke(remote, new object[] { where }) >= 1, name + " count");
+                Assert.True((int)type.GetMethod("GetRecordCount").Invoke(remote, new object[] { "" }) >= 1, name + " count all");
                 IList list = (IList)type.GetMethod("GetList").Invoke(remote, new object[] { 5, where, "" });
                 Assert.True(list.Count >= 1, name + " GetList");
                 object[] sp = { "", 10, 1, 0L, 0, where };
@@ -84,6 +85,9 @@ namespace garsavan.Tests
                 if (entity.ChangeProperty.Any(c => !c.IsKey))
                     Assert.True((bool)type.GetMethod("Update").Invoke(remote, new object[] { entity }), name + " Update");
                 Assert.True((bool)type.GetMethod("Delete").Invoke(remote, new object[] { entity }), name + " Delete");
+                Assert.False((bool)type.GetMethod("Delete").Invoke(remote, new object[] { entity }), name + " Delete of a missing row");
+                if (entity.ChangeProperty.Any(c => !c.IsKey))
+                    Assert.False((bool)type.GetMethod("Update").Invoke(remote, new object[] { entity }), name + " Update of a missing row");
             }
         }
 
