@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using WinBLL.WebSite;
 using Newtonsoft.Json;
 using garsavan.WinBLL.XMLOperta;
-using CachStatic = WinBLL.CacheStatic;
+using WinBLL.CacheStatic;
 using System.Text.RegularExpressions;
 using System.Web.Security;
 
@@ -48,7 +48,7 @@ namespace garsavan.WinBLL
             if (entYbUser.EMail == "0" || entYbUser.EMail == "" || entYbUser.EMail == null) { return result = 3; }
             if (entYbUser.Status == 2) { return result = 4; }//用户被锁定
             result = 0;
-            CachStatic.UserCache.UserName = entYbUser.UserName;
+            UserCache.UserName = entYbUser.UserName;
 
             userconfig = UserConfig.GetUserConfig();
             if (chbauto.Checked == true)
@@ -413,7 +413,7 @@ namespace garsavan.WinBLL
             if (user.EMail == "0" || user.EMail == "" || user.EMail == null) { return result = 3; }
             if (user.Status == 2 ) { return result = 4; }//用户被锁定
             result = 0;
-            CachStatic.UserCache.UserName = user.UserName;
+            UserCache.UserName = user.UserName;
 
             userconfig = UserConfig.GetUserConfig();
             if (chbauto.Checked == true)
