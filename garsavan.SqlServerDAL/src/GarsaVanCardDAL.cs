@@ -54,30 +54,30 @@ namespace garsavan.SqlServerDAL
                     {
                         try
                         {
-                            byte[] c = Convert.FromBase64String(ds.Tables[0].Rows[i]["CardNo"].ToString());
-                            byte[] b = AESEncryption.AESDecrypt(c, ConstsUtil.AesKey1);
-                            string a = System.Text.Encoding.UTF8.GetString(b);
-                            a = a.Substring(0, a.IndexOf('\0'));
-                            ds.Tables[0].Rows[i]["CardNo"] = a.Trim();
+                            byte[] encrypted = Convert.FromBase64String(ds.Tables[0].Rows[i]["CardNo"].ToString());
+                            byte[] decrypted = AESEncryption.AESDecrypt(encrypted, ConstsUtil.AesKey1);
+                            string text = System.Text.Encoding.UTF8.GetString(decrypted);
+                            text = text.Substring(0, text.IndexOf('\0'));
+                            ds.Tables[0].Rows[i]["CardNo"] = text.Trim();
                         }
                         catch
                         {
-                            byte[] c = Convert.FromBase64String(ds.Tables[0].Rows[i]["CardNo"].ToString());
-                            byte[] b = AESEncryption.AESDecrypt(c, ConstsUtil.AesKey);
-                            string a = System.Text.Encoding.UTF8.GetString(b);
-                            a = a.Substring(0, a.IndexOf('\0'));
-                            ds.Tables[0].Rows[i]["CardNo"] = a.Trim();
+                            byte[] encrypted = Convert.FromBase64String(ds.Tables[0].Rows[i]["CardNo"].ToString());
+                            byte[] decrypted = AESEncryption.AESDecrypt(encrypted, ConstsUtil.AesKey);
+                            string text = System.Text.Encoding.UTF8.GetString(decrypted);
+                            text = text.Substring(0, text.IndexOf('\0'));
+                            ds.Tables[0].Rows[i]["CardNo"] = text.Trim();
                         }
                         
                         
                     }
                     if (!Convert.IsDBNull(ds.Tables[0].Rows[i]["PassWord"]))
                     {
-                        byte[] c = Convert.FromBase64String(ds.Tables[0].Rows[i]["PassWord"].ToString());
-                        byte[] b = AESEncryption.AESDecrypt(c, ConstsUtil.AesKey);
-                        string a = System.Text.Encoding.UTF8.GetString(b);
-                        a = a.Substring(0, a.IndexOf('\0'));
-                        ds.Tables[0].Rows[i]["PassWord"] = a.Trim();
+                        byte[] encrypted = Convert.FromBase64String(ds.Tables[0].Rows[i]["PassWord"].ToString());
+                        byte[] decrypted = AESEncryption.AESDecrypt(encrypted, ConstsUtil.AesKey);
+                        string text = System.Text.Encoding.UTF8.GetString(decrypted);
+                        text = text.Substring(0, text.IndexOf('\0'));
+                        ds.Tables[0].Rows[i]["PassWord"] = text.Trim();
                     }
                 }
             }
