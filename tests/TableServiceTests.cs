@@ -72,6 +72,7 @@ namespace garsavan.Tests
                 foreach (PropertyInfo p in entityType.GetProperties().Where(p => p.DeclaringType == entityType))
                     p.SetValue(entity, Sample(p.PropertyType, p.Name));
                 string where = "1=1";
+                bool updatable = entity.ChangeProperty.Any(c => !c.IsKey);
                 Assert.True((bool)type.GetMethod("Add").Invoke(remote, new object[] { entity }), name + " Add");
                 Assert.True((int)type.GetMethod("GetRecordCount").Invoke(remote, new object[] { where }) >= 1, name + " count");
                 Assert.True((int)type.GetMethod("GetRecordCount").Invoke(remote, new object[] { "" }) >= 1, name + " count all");
@@ -82,11 +83,11 @@ namespace garsavan.Tests
                 Assert.True(page.Count >= 1 && (long)sp[3] >= 1, name + " GetListBySP");
                 BaseEntity read = (BaseEntity)type.GetMethod("GetEntityByFilter").Invoke(remote, new object[] { where });
                 Assert.NotNull(read);
-                if (entity.ChangeProperty.Any(c => !c.IsKey))
+                if (updatable)
                     Assert.True((bool)type.GetMethod("Update").Invoke(remote, new object[] { entity }), name + " Update");
                 Assert.True((bool)type.GetMethod("Delete").Invoke(remote, new object[] { entity }), name + " Delete");
                 Assert.False((bool)type.GetMethod("Delete").Invoke(remote, new object[] { entity }), name + " Delete of a missing row");
-                if (entity.ChangeProperty.Any(c => !c.IsKey))
+                if (updatable)
                     Assert.False((bool)type.GetMethod("Update").Invoke(remote, new object[] { entity }), name + " Update of a missing row");
             }
         }
