@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using garsavan.Entity;
 using garsavan.SqlServerDAL;
+using garsavan.Utility;
 using garsavan.WinBLL;
 using Xunit;
 
@@ -67,12 +68,21 @@ namespace garsavan.Tests
         public void AgentsAreOpened()
         {
             AgentManager agents = new AgentManager();
-            Assert.Equal("123456", new PublicManager().DoAgent("agentDist", "admin", ""));
+            string password = new PublicManager().DoAgent("agentDist", "admin", "");
+            Assert.Equal(Encryption.md5(password), new UserManager().GetUserByUsername("agentDist").Password);
+            Assert.NotEqual(password, new PublicManager().DoAgent("agentDist3", "admin", ""));
             Assert.True(agents.GeyAgentByAddUser("agentDist"));
             Assert.Equal(2, new UserManager().ValidateSuperAgent("agentDist"));
             Members.Register("agentPoor");
             Assert.Equal("notmoney", new PublicManager().DoAgent("agentDist2", "agentPoor", ""));
             Assert.False(agents.GeyAgentByAddUser("agentDist2"));
+            Members.Register("agentDist4");
+            new ActivationManager().Add(new EntYbActivation { ActivationName = "AGENT-CODE", CreateUserName = "agentPoor", UseUserName = "agentCode", CreateDate = DateTime.Now });
+            Assert.Equal("notmoney", new YbOrdersDAL().ActivationAgent("agentDist4", "agentPoor", "agentCode"));
+            Members.Fund("agentPoor", 100);
+            Assert.Equal("true", new YbOrdersDAL().ActivationAgent("agentDist4", "agentPoor", "agentCode"));
+            Assert.Equal(0, Members.Money("agentPoor"));
+            Assert.NotEqual(Encryption.md5("secret"), new UserManager().GetUserByUsername("agentDist4").Password);
             Assert.True(agents.Add(new EntYbAgent { AddUser = "agentX", UserName = "agentPoor", Money = 2, AddDate = DateTime.Now }));
             Assert.Equal(1, agents.GetBind("agentPoor").Tables[0].Rows.Count);
             Assert.True(agents.GetAgentPaged(0, 10, "a.Id desc", "").Tables[0].Rows.Count >= 2);

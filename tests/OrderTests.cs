@@ -88,6 +88,11 @@ namespace garsavan.Tests
             Shop("orderQq", 20);
             Assert.True(pub.AddOrder(Order("orderQq", "QQ会员包月", "10001", "5002")));
             Assert.Equal(11, Members.Money("orderQq"), 6);
+
+            new JProductDAL().Add(new EntJProduct { CategoryCode = "QQ", ProductCode = "J-GREEN", ProductFullName = "JunWang QQ green" });
+            Assert.True(new GameProductManager().Add(new EntYbGameProduct { ProductName = "QQ绿钻", InterfaceName = "骏网", InterfaceProName = "JunWang QQ green", FullcostPrice = 10, DiamondDisCountCost = 0.9, OnLine = 1 }));
+            Assert.True(pub.AddOrder(Order("orderQq", "QQ绿钻包月", "10001", "5012")));
+            Assert.Equal("J-GREEN", Orders("orderQq").Cast<DataRow>().Last()["ProductId"]);
         }
 
         [Fact]
@@ -172,6 +177,9 @@ namespace garsavan.Tests
             Assert.Equal("true", pub.DoTranBuyProduct("payee", 2, false));
             Assert.Equal(20, Members.Money("payee"));
             Assert.Equal("notmoney", pub.DoTranBuyProduct("payee", 50, false));
+
+            Assert.True(new YbOrdersDAL().DoMoneyAndVipIntegral("payee", 0, 5));
+            Assert.Equal(new UserManager().GetUserByUsername("payee").VipIntegral, Convert.ToDouble(pub.GetSingleValue("select VipIntegralAfter from YbVipIntegral where UserName='payee' and VipType='积分划账'")));
         }
 
         [Fact]
@@ -230,6 +238,7 @@ namespace garsavan.Tests
         public void ALostPasswordIsReplacedAndMailed()
         {
             Members.Register("forgetful", "old");
+            Assert.False(pub.FindPassword("forgetful", "thief@mail.test", 0));
             Assert.True(pub.FindPassword("forgetful", "forgetful@mail.test", 0));
             string mail = ServerFixture.Mail.Messages.Last(m => m.Contains("forgetful@mail.test"));
             string password = mail.Substring(mail.IndexOf(ConstsUtil.LoginPassword + "已重置为：") + ConstsUtil.LoginPassword.Length + 5, 6);

@@ -80,6 +80,10 @@ namespace garsavan.RemoteObject
             bool bReturn = true;
             try
             {
+                if (string.Compare(iYbUserDAL.GetEntity(userName).EMail, toMail, true) != 0)
+                {
+                    return false;
+                }
                 string strNewPassWord = Util.RandomInStrLower(6, 5);
                 string strMd5Password = "";
                 string strMailContent = "";

@@ -224,7 +224,7 @@ namespace garsavan.SqlServerDAL
                             {
                                 //接口参数变量
                                 EntOfDetileCardInfo ofParam = new EntOfDetileCardInfo();
-                                ofParam = ofDetileCardInfoDAL.GetEntityByFilter(string.Format(" Othername = '{0}' " ,SqlText(entGameProduct.InterfaceName)));
+                                ofParam = ofDetileCardInfoDAL.GetEntityByFilter(string.Format(" Othername = '{0}' " ,SqlText(entGameProduct.InterfaceProName)));
                                 //无接口参数，订单不成立！
                                 if (ofParam == null)
                                 {
@@ -240,7 +240,7 @@ namespace garsavan.SqlServerDAL
                             else if (entGameProduct.InterfaceName == "骏网") //接口是骏网
                             {
                                 EntJProduct jwParam = new EntJProduct();
-                                jwParam = jProductDAL.GetEntityByFilter(string.Format(" ProductFullName = '{0}'" ,SqlText(entGameProduct.InterfaceName)));
+                                jwParam = jProductDAL.GetEntityByFilter(string.Format(" ProductFullName = '{0}'" ,SqlText(entGameProduct.InterfaceProName)));
 
                                 //无接口参数，订单不成立！
                                 if (jwParam == null)
@@ -810,7 +810,7 @@ namespace garsavan.SqlServerDAL
                 {
                     success = "false";//添加失败
                 }
-                if (!garsavan.Utility.DbHelper.ExecuteCommandMoney(hashs))
+                if (success == "true" && !garsavan.Utility.DbHelper.ExecuteCommandMoney(hashs))
                 {
                     success = "false";//添加失败
                 }
@@ -1171,7 +1171,7 @@ namespace garsavan.SqlServerDAL
             pps.Add(ybUserDAL.TUpdate(user,uWhere));
             if (integral != 0)
             {
-                pps.Add(ybVipIntegralDAL.TAdd(GetVipIntegral("积分划账", integral, user.VipIntegral, user.VipIntegral + integral, userName, "")));
+                pps.Add(ybVipIntegralDAL.TAdd(GetVipIntegral("积分划账", integral, user.VipIntegral - integral, user.VipIntegral, userName, "")));
             }
             if (money != 0)
             {
@@ -1363,7 +1363,7 @@ namespace garsavan.SqlServerDAL
             #region 用户信息建立
             EntYbUser ybUser = new EntYbUser();
             ybUser.SuperAgent = agentName;
-            string passWord = "123456";
+            string passWord = Util.RandomInStrLower(6, 5);
             string password = Encryption.md5(passWord);
             ybUser.Password = password;
             ybUser.PayPassWord = password;
@@ -1381,7 +1381,7 @@ namespace garsavan.SqlServerDAL
             }
             else
             {
-                success = passWord;//默认密码
+                success = passWord;//初始密码
             }
             #endregion
             return success;
@@ -1807,6 +1807,10 @@ namespace garsavan.SqlServerDAL
                 pps.Add(ybVipIntegralDAL.TAdd(GetVipIntegral("开通代理加分", beforeVipIntegral, ybShopUser.VipIntegral, ybShopUser.VipIntegral + beforeVipIntegral, agentName, "")));
 
                 decimal hasToGive = Convert.ToDecimal(ybAdminParameterDAL.GetValue("SoftPrice"));//返款代理金额
+                if (Convert.ToDecimal(ybShopUser.Money) < hasToGive)
+                {
+                    return "notmoney";
+                }
                 pps.Add(ybUserFinaceDAL.TAdd(GetFinance(userName, "", agentName, "开通代理扣款", "", hasToGive, Convert.ToDecimal(ybShopUser.Money), Convert.ToDecimal(ybShopUser.Money) - hasToGive)));
 
                 string uWhere = getUserWhere(ybShopUser.VipIntegral, ybShopUser.Money);
@@ -1834,7 +1838,7 @@ namespace garsavan.SqlServerDAL
                     zhuceUser.PayPassWord = password;
                     zhuceUser.Status = 1;
                     zhuceUser.BuyDate = DateTime.Now;
-                    ybUserDAL.Add(zhuceUser);
+                    ybUserDAL.Update(zhuceUser);
                 }
                 #endregion
             }
